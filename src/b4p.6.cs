@@ -1,0 +1,542 @@
+namespace Telnorel
+{
+    public partial class b4p
+    {
+        private string __main_sexagesimal(string var__main_x)
+        {
+            string a;
+            string b;
+            string c;
+            string d;
+            string e;
+            string g;
+            try
+            {
+                a = "";
+                b = "";
+                c = "";
+                d = "";
+                e = "";
+                g = "";
+                a = System.Math.Floor((double)(global::System.Math.Abs(var__main_x == "" ? 0d : double.Parse(var__main_x, cul)))).ToString(cul);
+                b = System.Convert.ToString((((global::System.Math.Abs(var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) - (a == "" ? 0d : double.Parse(a, cul))))) * (60), cul);
+                d = System.Convert.ToString(((((((b == "" ? 0d : double.Parse(b, cul))) - (System.Math.Floor((double)(b == "" ? 0d : double.Parse(b, cul)))))) * (60))), cul);
+                System.Convert.ToString(((((((d == "" ? 0d : double.Parse(d, cul))) - (System.Math.Floor((double)(d == "" ? 0d : double.Parse(d, cul)))))) * (100))), cul);
+                if ((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) < 0d)
+                {
+                    a = System.Convert.ToString((0) - (a == "" ? 0d : double.Parse(a, cul)), cul);
+                }
+                return ((e = "D2".ToLower(cul))[0] != 'd' ? (a == "" ? 0d : double.Parse(a, cul)).ToString(e, cul) : ((int)(a == "" ? 0d : double.Parse(a, cul))).ToString(e, cul)) + '°' + ((g = "D2".ToLower(cul))[0] != 'd' ? (b == "" ? 0d : double.Parse(b, cul)).ToString(g, cul) : ((int)(b == "" ? 0d : double.Parse(b, cul))).ToString(g, cul)) + '\'' + ((c = "D2".ToLower(cul))[0] != 'd' ? (d == "" ? 0d : double.Parse(d, cul)).ToString(c, cul) : ((int)(d == "" ? 0d : double.Parse(d, cul))).ToString(c, cul)) + '"';
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_sexagesimal");
+                return "";
+            }
+        }
+
+        private string __main_downloadweather()
+        {
+            string a = "";
+            string b = "";
+            string c = "";
+            string d = "";
+            string e = "";
+            int err = 0;
+            try
+            {
+                if (err__main_downloadweather > 0)
+                {
+                    e = localVars[4];
+                    d = localVars[3];
+                    c = localVars[2];
+                    b = localVars[1];
+                    a = localVars[0];
+                    if (err__main_downloadweather == 1)
+                    {
+                        err__main_downloadweather = 0;
+                        global::System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? global::System.Windows.Forms.Cursors.WaitCursor : global::System.Windows.Forms.Cursors.Default;
+                        global::System.Windows.Forms.MessageBox.Show("Device is offline or service is currently not available.", " Kasei", global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Information, global::System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                        return "";
+                    }
+                }
+                err = 1;
+                global::System.Windows.Forms.Cursor.Current = bool.Parse("true".ToLower(cul)) ? global::System.Windows.Forms.Cursors.WaitCursor : global::System.Windows.Forms.Cursors.Default;
+                global::System.Windows.Forms.Application.DoEvents();
+                htControls.Remove("__main_request");
+                HTTP.WebRequest webRequestVariable;
+                __main_request = webRequestVariable = new global::HTTP.WebRequest("http://www.msss.com/msss_images/latest_weather.html");
+                htControls.Add("__main_request", webRequestVariable);
+                if (!CEnhancedObject.htShemotAzamim.Contains(__main_request))
+                {
+                    CEnhancedObject.htShemotAzamim.Add(__main_request, "__main_request");
+                }
+                htControls.Remove("__main_response");
+                HTTP.WebResponse webResponseVariable;
+                __main_response = webResponseVariable = new global::HTTP.WebResponse();
+                htControls.Add("__main_response", webResponseVariable);
+                if (!CEnhancedObject.htShemotAzamim.Contains(__main_response))
+                {
+                    CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
+                }
+                __main_response.Value = __main_request.GetResponse();
+                c = System.Convert.ToString(__main_response.GetString(), cul);
+                __main_response.Close();
+                a = System.Convert.ToString(System.Convert.ToString(__main_getsection(c, ".mov" + '"'.ToString(cul) + ">", " alt="), cul) + ">", cul);
+                b = __main_getsection(c, "Martian Weather Between ", ":</i>");
+                b = b.Replace("and", "to");
+                e = __main_getsection(c, "The MARCI", "Earlier");
+                e = __main_getsection(e, "<p>", "</p>");
+                e = e.Replace(".", ".<br><br>");
+                d = "<html>\r\n";
+                d = System.Convert.ToString(d, cul) + "<body bgcolor = '#000000' leftmargin ='0' topmargin ='0'>\r\n";
+                d = (System.String)d + a + System.Convert.ToString("<br>\r\n", cul);
+                d = System.Convert.ToString(d, cul) + "<font color = '#ffffff' size = '3'>\r\n";
+                d = (System.String)d + "<b>" + b + System.Convert.ToString("</b><br><br>\r\n", cul);
+                d = (System.String)d + e + System.Convert.ToString("</font><br>\r\n", cul);
+                d = System.Convert.ToString(d, cul) + "<img src='http://www.msss.com/babylogo.gif' width = '50' align='left'>";
+                d = System.Convert.ToString(d, cul) + "<font color = '#c0c0c0' size = '2'>Provided by:<br>Malin Space Science Systems, Inc.<br>San Diego, California, U.S.A.</font><br><br>\r\n";
+                d = System.Convert.ToString(d, cul) + "</body>\r\n";
+                d = System.Convert.ToString(d, cul) + "</html>";
+                __main_web.DocumentText = d;
+                global::System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? global::System.Windows.Forms.Cursors.WaitCursor : global::System.Windows.Forms.Cursors.Default;
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                if (err > 0)
+                {
+                    lastError = errorVariable;
+                    err__main_downloadweather = err;
+                    localVars = new string[] { a, b, c, d, e };
+                    return __main_downloadweather();
+                }
+                ShowError(errorVariable, "__main_downloadweather");
+                return "";
+            }
+        }
+
+        private string __main_passages(string var__main_ap)
+        {
+            string a;
+            try
+            {
+                a = ((0.53166) * ((var__main_yd == "" ? 0d : double.Parse(var__main_yd, cul)) + (1) - (2001.78))).ToString(cul);
+                a = (System.String)(LCompareEqual(System.Convert.ToString(var__main_ap, cul), "0") ? (System.String)(System.Math.Floor((double)(a == "" ? 0d : double.Parse(a, cul))).ToString(cul)) : (System.String)(System.Convert.ToString(System.Math.Floor((double)(a == "" ? 0d : double.Parse(a, cul))) + (0.5), cul)));
+                return __main_jddatetime(((2452195.026) + (((((686.9957843) * (a == "" ? 0d : double.Parse(a, cul)))) - ((((1.187E-07) * (a == "" ? 0d : double.Parse(a, cul)))) * (a == "" ? 0d : double.Parse(a, cul)))))).ToString(cul));
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_passages");
+                return "";
+            }
+        }
+
+        private string __main_mnuecliptic_click()
+        {
+            try
+            {
+                __main_mnumarsearth_click();
+                __main_timer1.Enabled = global::System.Convert.ToBoolean("false".ToLower(cul));
+                var__main_owlt = "true";
+                __main_frmecliptic.show();
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_mnuecliptic_click");
+                return "";
+            }
+        }
+
+        private string __main_kepler_orbit_mars(string var__main_sat)
+        {
+            string a;
+            string b;
+            string c;
+            string d;
+            string e;
+            string g;
+            string m;
+            string n;
+            string o;
+            string p;
+            bool test;
+            string test_value;
+            try
+            {
+                a = "";
+                b = "";
+                c = "";
+                d = "";
+                e = "";
+                g = "";
+                m = "";
+                n = "";
+                o = "";
+                p = "";
+                test = false;
+                test_value = var__main_sat;
+                while (true)
+                {
+                    if (test_value == "1")
+                    {
+                        n = System.Convert.ToString((150.247) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        e = System.Convert.ToString((164.931) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        g = System.Convert.ToString((1128.8444155) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        p = System.Convert.ToString((92.474) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        c = "9377.2";
+                        m = "0.0151";
+                        test = true;
+                    }
+                    else if (test_value == "2")
+                    {
+                        n = System.Convert.ToString((290.496) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        e = System.Convert.ToString((339.6) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        g = System.Convert.ToString((285.1618919) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        p = System.Convert.ToString((296.23) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        c = "23463.2";
+                        m = "0.0002";
+                        test = true;
+                    }
+                    if (test || test_value != "")
+                    {
+                        break;
+                    }
+                    test_value = "0";
+                }
+                if (var__main_owlt.ToLower(cul) == "true")
+                {
+                    p = __main_pai(System.Convert.ToString(((p == "" ? 0d : double.Parse(p, cul)) + (((g == "" ? 0d : double.Parse(g, cul)) * ((var__main_jd == "" ? 0d : double.Parse(var__main_jd, cul)) - (2433282.5)))) - ((0.005775518) * (var__main_re == "" ? 0d : double.Parse(var__main_re, cul)))), cul));
+                }
+                else
+                {
+                    p = __main_pai(System.Convert.ToString((p == "" ? 0d : double.Parse(p, cul)) + ((g == "" ? 0d : double.Parse(g, cul)) * ((var__main_jd == "" ? 0d : double.Parse(var__main_jd, cul)) - (2433282.5))), cul));
+                }
+                b = p;
+                do
+                {
+                    a = System.Convert.ToString(((b == "" ? 0d : double.Parse(b, cul)) - ((((b == "" ? 0d : double.Parse(b, cul)) - ((m == "" ? 0d : double.Parse(m, cul)) * System.Math.Sin(b == "" ? 0d : double.Parse(b, cul)))) - (p == "" ? 0d : double.Parse(p, cul))) / (1 - ((m == "" ? 0d : double.Parse(m, cul)) * System.Math.Cos(b == "" ? 0d : double.Parse(b, cul)))))), cul);
+                    d = System.Convert.ToString(System.Math.Abs((a == "" ? 0d : double.Parse(a, cul)) - (b == "" ? 0d : double.Parse(b, cul))), cul);
+                    b = a;
+                }
+                while (!((d == "" ? 0d : double.Parse(d, cul)) < 0.000001));
+                a = System.Convert.ToString((a == "" ? 0d : double.Parse(a, cul)) - (System.Math.Floor((a == "" ? 0d : double.Parse(a, cul)) / (2 * (var__main_pi == "" ? 0d : double.Parse(var__main_pi, cul)))) * (2 * (var__main_pi == "" ? 0d : double.Parse(var__main_pi, cul)))), cul);
+                var__main_rv = System.Convert.ToString((c == "" ? 0d : double.Parse(c, cul)) * (1 - ((m == "" ? 0d : double.Parse(m, cul)) * System.Math.Cos(a == "" ? 0d : double.Parse(a, cul)))), cul);
+                o = System.Convert.ToString((2 * System.Math.Atan((System.Math.Tan((0.5) * System.Math.Acos(0 - (m == "" ? 0d : double.Parse(m, cul)))) * System.Math.Tan((a == "" ? 0d : double.Parse(a, cul)) / 2)))), cul);
+                var__main_vbx = __main_pai(System.Convert.ToString(((n == "" ? 0d : double.Parse(n, cul)) + (e == "" ? 0d : double.Parse(e, cul)) + (o == "" ? 0d : double.Parse(o, cul))), cul));
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_kepler_orbit_mars");
+                return "";
+            }
+        }
+
+        private string __main_loadinifile()
+        {
+            int err = 0;
+            try
+            {
+                if (err__main_loadinifile == 1)
+                {
+                    err__main_loadinifile = 0;
+                    __main_txtzt.Text = __main_gettimezone();
+                    var__main_zt = __main_txtzt.Text;
+                    var__main_dst = "0";
+                    __main_cmbmark.SelectedIndex = 0;
+                    return "";
+                }
+                ((string[,])var__main_site)[0, 0] = "Airy";
+                ((string[,])var__main_site)[0, 1] = "0";
+                ((string[,])var__main_site)[0, 2] = System.Convert.ToString((-5.2), cul);
+                ((string[,])var__main_site)[0, 3] = "19";
+                ((string[,])var__main_site)[1, 0] = "BEA";
+                ((string[,])var__main_site)[1, 1] = "269.5";
+                ((string[,])var__main_site)[1, 2] = "11.6";
+                ((string[,])var__main_site)[1, 3] = "14";
+                ((string[,])var__main_site)[2, 0] = "MERA";
+                ((string[,])var__main_site)[2, 1] = "184.5215";
+                ((string[,])var__main_site)[2, 2] = System.Convert.ToString((-14.7542), cul);
+                ((string[,])var__main_site)[2, 3] = "23";
+                ((string[,])var__main_site)[3, 0] = "MERB";
+                ((string[,])var__main_site)[3, 1] = "5.5258";
+                ((string[,])var__main_site)[3, 2] = System.Convert.ToString((-1.9483), cul);
+                ((string[,])var__main_site)[3, 3] = "19";
+                ((string[,])var__main_site)[4, 0] = "MPF";
+                ((string[,])var__main_site)[4, 1] = "33.2528";
+                ((string[,])var__main_site)[4, 2] = "19.4724";
+                ((string[,])var__main_site)[4, 3] = "11";
+                ((string[,])var__main_site)[5, 0] = "MPL";
+                ((string[,])var__main_site)[5, 1] = "195.3";
+                ((string[,])var__main_site)[5, 2] = System.Convert.ToString((-76.1), cul);
+                ((string[,])var__main_site)[5, 3] = "30";
+                ((string[,])var__main_site)[6, 0] = "PHX";
+                ((string[,])var__main_site)[6, 1] = "125.75155";
+                ((string[,])var__main_site)[6, 2] = "68.21878";
+                ((string[,])var__main_site)[6, 3] = "1";
+                ((string[,])var__main_site)[7, 0] = "VIK1";
+                ((string[,])var__main_site)[7, 1] = "47.9507";
+                ((string[,])var__main_site)[7, 2] = "22.6969";
+                ((string[,])var__main_site)[7, 3] = "10";
+                ((string[,])var__main_site)[8, 0] = "VIK2";
+                ((string[,])var__main_site)[8, 1] = "225.719";
+                ((string[,])var__main_site)[8, 2] = "48.2688";
+                ((string[,])var__main_site)[8, 3] = "7";
+                ((string[,])var__main_site)[9, 0] = "Cas";
+                ((string[,])var__main_site)[9, 1] = "328.2";
+                ((string[,])var__main_site)[9, 2] = "23.8";
+                ((string[,])var__main_site)[9, 3] = "12";
+                ((string[,])var__main_site)[10, 0] = "Cyd";
+                ((string[,])var__main_site)[10, 1] = "13";
+                ((string[,])var__main_site)[10, 2] = "34";
+                ((string[,])var__main_site)[10, 3] = "4";
+                ((string[,])var__main_site)[11, 0] = "Ely";
+                ((string[,])var__main_site)[11, 1] = "213.1";
+                ((string[,])var__main_site)[11, 2] = "25";
+                ((string[,])var__main_site)[11, 3] = "15";
+                ((string[,])var__main_site)[12, 0] = "Hel";
+                ((string[,])var__main_site)[12, 1] = "290";
+                ((string[,])var__main_site)[12, 2] = System.Convert.ToString(-43d, cul);
+                ((string[,])var__main_site)[12, 3] = "28";
+                ((string[,])var__main_site)[13, 0] = "Huy";
+                ((string[,])var__main_site)[13, 1] = "304.6";
+                ((string[,])var__main_site)[13, 2] = System.Convert.ToString((-14.3), cul);
+                ((string[,])var__main_site)[13, 3] = "20";
+                ((string[,])var__main_site)[14, 0] = "Kep";
+                ((string[,])var__main_site)[14, 1] = "219.1";
+                ((string[,])var__main_site)[14, 2] = System.Convert.ToString((-47.1), cul);
+                ((string[,])var__main_site)[14, 3] = "29";
+                ((string[,])var__main_site)[15, 0] = "Low";
+                ((string[,])var__main_site)[15, 1] = "81.4";
+                ((string[,])var__main_site)[15, 2] = System.Convert.ToString((-52.3), cul);
+                ((string[,])var__main_site)[15, 3] = "25";
+                ((string[,])var__main_site)[16, 0] = "New";
+                ((string[,])var__main_site)[16, 1] = "158.1";
+                ((string[,])var__main_site)[16, 2] = System.Convert.ToString((-40.8), cul);
+                ((string[,])var__main_site)[16, 3] = "24";
+                ((string[,])var__main_site)[17, 0] = "Noc";
+                ((string[,])var__main_site)[17, 1] = "102.2";
+                ((string[,])var__main_site)[17, 2] = System.Convert.ToString(-7d, cul);
+                ((string[,])var__main_site)[17, 3] = "17";
+                ((string[,])var__main_site)[18, 0] = "Oly";
+                ((string[,])var__main_site)[18, 1] = "134";
+                ((string[,])var__main_site)[18, 2] = "18.6";
+                ((string[,])var__main_site)[18, 3] = "9";
+                ((string[,])var__main_site)[19, 0] = "Sol";
+                ((string[,])var__main_site)[19, 1] = "86.5";
+                ((string[,])var__main_site)[19, 2] = System.Convert.ToString((-25.5), cul);
+                ((string[,])var__main_site)[19, 3] = "18";
+                ((string[,])var__main_site)[20, 0] = "Syr";
+                ((string[,])var__main_site)[20, 1] = "290.5";
+                ((string[,])var__main_site)[20, 2] = "8.5";
+                ((string[,])var__main_site)[20, 3] = "13";
+                ((string[,])var__main_site)[21, 0] = "Mar";
+                ((string[,])var__main_site)[21, 1] = "59.2";
+                ((string[,])var__main_site)[21, 2] = System.Convert.ToString((-13.9), cul);
+                ((string[,])var__main_site)[21, 3] = "18";
+                ((string[,])var__main_site)[22, 0] = "Face";
+                ((string[,])var__main_site)[22, 1] = "9.6";
+                ((string[,])var__main_site)[22, 2] = "40.8";
+                ((string[,])var__main_site)[22, 3] = "4";
+                ((string[,])var__main_moon)[1, 0] = "Phobos";
+                ((string[,])var__main_moon)[2, 0] = "Deimos";
+                dateFormat = ("dd/mm/yyyy".ToLower(cul).ToString(cul)).Replace("m", "M");
+                timeFormat = (System.String)("HH:mm:ss".Replace("M", "m").Replace("S", "s").Replace("T", "t"));
+                var__main_mt_mer_a = "46215";
+                var__main_mt_mer_b = "46235";
+                var__main_mt_mpf = "43904";
+                var__main_mt_phx = "47776";
+                __main_frmmissions.drawImage(__main_frmmissions.graphics, this.Other.GetBitmapFromString("rover.jpg"), 0, (int)(110 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))), (int)(240 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))), (int)(280 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))));
+                __main_frmphoenix.drawImage(__main_frmphoenix.graphics, this.Other.GetBitmapFromString("lander.jpg"), 0, (int)(130 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))), (int)(240 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))), (int)(295 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))));
+                err = 1;
+                __main_reg.RootKey(2147483649u);
+                var__main_zt = this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "ZT"));
+                __main_txtzt.Text = var__main_zt;
+                var__main_dst = this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "DST"));
+                if (LCompareEqual(var__main_dst, "1"))
+                {
+                    __main_chkdst.Checked = global::System.Convert.ToBoolean("true".ToLower(cul));
+                }
+                var__main_mzt = this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "MZT"));
+                __main_chkbkg.Checked = bool.Parse(this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "BKG")).ToLower(cul));
+                __main_chkbkg_click();
+                __main_chktray.Checked = bool.Parse(this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "Tray")).ToLower(cul));
+                __main_chkmission.Checked = bool.Parse(this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "Mission")).ToLower(cul));
+                __main_cmbmark.SelectedIndex = (int)this.Other.GetDoubleFromObject(__main_reg.GetValue(var__main_regkey, "Last Site"));
+                __main_chkoff.Checked = bool.Parse(this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "Today")).ToLower(cul));
+                __main_timertoday.Enabled = global::System.Convert.ToBoolean(System.Convert.ToString(__main_chkoff.Checked, cul).ToLower(cul).ToLower(cul));
+                __main_cmbtoday.SelectedIndex = (int)this.Other.GetDoubleFromObject(__main_reg.GetValue(var__main_regkey, "TodayItem"));
+                var__main_tt = __main_terrestialtime();
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                if (err > 0)
+                {
+                    lastError = errorVariable;
+                    err__main_loadinifile = err;
+                    localVars = new string[] { };
+                    return __main_loadinifile();
+                }
+                ShowError(errorVariable, "__main_loadinifile");
+                return "";
+            }
+        }
+
+        private string __main_gettimezone()
+        {
+            try
+            {
+                timeFormat = (System.String)("zzz".Replace("M", "m").Replace("S", "s").Replace("T", "t"));
+                var__main_zt = new global::System.DateTime((long)(double)global::System.DateTime.Now.Ticks).ToString(timeFormat, cul).Replace(":", ".");
+                timeFormat = (System.String)("HH:mm:ss".Replace("M", "m").Replace("S", "s").Replace("T", "t"));
+                return var__main_zt;
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_gettimezone");
+                return "";
+            }
+        }
+
+        private string __main_imgbuttmjd_click()
+        {
+            try
+            {
+                var__main_jdmd_on = (!(var__main_jdmd_on.ToLower(cul) == "true")).ToString(cul).ToLower(cul);
+                __main_timer1_tick();
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_imgbuttmjd_click");
+                return "";
+            }
+        }
+
+        private string __main_chkoff_click()
+        {
+            try
+            {
+                __main_timertoday.Enabled = global::System.Convert.ToBoolean(System.Convert.ToString(__main_chkoff.Checked, cul).ToLower(cul).ToLower(cul));
+                if (((__main_timertoday.Enabled.ToString(cul)).ToLower(cul)).ToLower(cul) == "true")
+                {
+                    __main_timertoday_tick();
+                }
+                else
+                {
+                    __main_labtoday.Text = "";
+                    __main_reg.SetStringValue(var__main_regdisp, "DisplayString", "Start Kasei, Today Settings");
+                }
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_chkoff_click");
+                return "";
+            }
+        }
+
+        private string __main_chkbkg_click()
+        {
+            string a;
+            try
+            {
+                a = "";
+                if ((var__main_back_on = System.Convert.ToString(__main_chkbkg.Checked, cul).ToLower(cul)).ToLower(cul) == "true")
+                {
+                    a = System.Convert.ToString(global::System.Drawing.Color.FromArgb(230, 230, 230).ToArgb(), cul);
+                    __main_frmmain.drawImage(__main_frmmain.graphics, this.Other.GetBitmapFromString("bkg.jpg"), 0, 0, (int)(240 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))), (int)(320 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))));
+                    __main_imgbuttmtc.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttmsd.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttdist.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttlon.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttutc.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttdate.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttmjd.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                }
+                else
+                {
+                    a = System.Convert.ToString(global::System.Drawing.Color.FromArgb(60, 60, 60).ToArgb(), cul);
+                    __main_frmmain.BackColor = global::System.Drawing.Color.FromArgb(__main_frmmain.BackColor.ToArgb());
+                    __main_imgbuttmtc.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttmsd.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttdist.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttlon.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttutc.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttdate.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                    __main_imgbuttmjd.ForeColor = global::System.Drawing.Color.FromArgb(System.Convert.ToInt32(a == "" ? 0d : double.Parse(a, cul)));
+                }
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_chkbkg_click");
+                return "";
+            }
+        }
+
+        private string __main_mnuphx_click()
+        {
+            try
+            {
+                __main_frmmissions.close();
+                __main_mnuphoenix_click();
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_mnuphx_click");
+                return "";
+            }
+        }
+
+        private string __main_mnufacts_click()
+        {
+            try
+            {
+                __main_imgfactsmars_click();
+                __main_frmfacts.show();
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_mnufacts_click");
+                return "";
+            }
+        }
+
+        private string __main_mnudrc_click()
+        {
+            try
+            {
+                __main_imganime.MyBitmap = this.Other.GetBitmapFromString(__main_imgdrc[0]);
+                __main_frmaskdrc.show();
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_mnudrc_click");
+                return "";
+            }
+        }
+
+        private string __main_frmecliptic_close()
+        {
+            try
+            {
+                __main_frmecliptic.BackColor = global::System.Drawing.Color.FromArgb(__main_frmecliptic.BackColor.ToArgb());
+                __main_timer1.Enabled = global::System.Convert.ToBoolean("true".ToLower(cul));
+                __main_timer1_tick();
+                return "";
+            }
+            catch (global::System.Exception errorVariable)
+            {
+                ShowError(errorVariable, "__main_frmecliptic_close");
+                return "";
+            }
+        }
+    }
+}
