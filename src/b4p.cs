@@ -25,9 +25,10 @@ namespace Telnorel
 				tdRunning = Thread.CurrentThread;
 				b4pdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC = "true";
-				if (b4pdir.StartsWith("file:\\"))
+				// Windows gives "file:\C:\...", mono "file:/home/...".
+				if (b4pdir.StartsWith("file:\\") || b4pdir.StartsWith("file:/"))
 				{
-					b4pdir = b4pdir.Remove(0, 6);
+					b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
 					// Only a prefixed path on a platform other than Windows CE counts as the
 					// desktop. Everything else is treated as the device.
 					if (Environment.OSVersion.Platform != PlatformID.WinCE)
@@ -54,7 +55,7 @@ namespace Telnorel
 				MessageBox.Show("Error loading program.\n" + e.Message, "Basic4ppc", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
-		public static System.Globalization.CultureInfo cul;
+		public static System.Globalization.CultureInfo cul = System.Globalization.CultureInfo.InvariantCulture;
         static void Main(string[] args)
         {
             new b4p(args);
