@@ -4,7 +4,11 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+
+// The tests read the forms' drawing surfaces.
+[assembly: InternalsVisibleTo("tests")]
 
 namespace Telnorel
 {
