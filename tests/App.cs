@@ -31,7 +31,7 @@ sealed class App : IDisposable
 
 	public static string Folder
 	{
-		get { return Path.GetDirectoryName(typeof(b4p).Assembly.Location); }
+		get { return Path.GetDirectoryName(new Uri(typeof(b4p).Assembly.CodeBase).LocalPath); }
 	}
 
 	public static T WaitFor<T>(Func<T> probe, string what, int seconds = 30) where T : class
@@ -67,15 +67,20 @@ sealed class App : IDisposable
 		return (T)Program.htControls["__main_" + name];
 	}
 
-	/// <summary>Runs f on the program's thread and returns its result.</summary>
+	/// <summary>Runs f on the program's thread and returns its result, within a minute.</summary>
 	public T On<T>(Func<T> f)
 	{
-		return (T)Program.mainForm.Invoke(f);
+		if (!Program.mainForm.InvokeRequired)
+			return f();
+		IAsyncResult call = Program.mainForm.BeginInvoke(f);
+		if (!call.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(1)))
+			throw new TimeoutException("the program did not answer within a minute");
+		return (T)Program.mainForm.EndInvoke(call);
 	}
 
 	public void On(Action f)
 	{
-		Program.mainForm.Invoke(f);
+		On(() => { f(); return ""; });
 	}
 
 	/// <summary>Starts f on the program's thread without waiting, for steps that open a dialog.</summary>
@@ -115,6 +120,13 @@ sealed class App : IDisposable
 		box.Invoke(new Action(() => box.DialogResult = answer));
 		WaitFor(() => box.Visible ? null : box, "the message box to close");
 		return message;
+	}
+
+	/// <summary>True when a message box shows, or comes within half a second.</summary>
+	public static bool MessageBoxShows()
+	{
+		Thread.Sleep(500);
+		return Find<Form>(form => form.GetType().Name == "MessageBoxForm" && form.Visible) != null;
 	}
 
 	/// <summary>Waits for the input dialog with this title, types text and presses OK.</summary>

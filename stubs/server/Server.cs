@@ -6,7 +6,7 @@
 //   the city weather           the city looked up in data/cities.txt, or "Data Not Found"
 //   the question answering     the question's words matched against data/answers.txt
 //   the solar system simulator a JPEG drawn from the query: target, viewer, date and time
-// Usage: mono stubserver.exe PORT
+// Usage: mono stubserver.exe PORT; it prints each URL that it answers.
 using System;
 using System.Collections.Specialized;
 using System.Drawing;
@@ -42,6 +42,7 @@ static class Server
 		{
 			StreamReader reader = new StreamReader(stream, Encoding.ASCII);
 			string[] request = reader.ReadLine().Split(' ');
+			Console.WriteLine(request[1]);
 			while (reader.ReadLine() != "")
 			{
 			}
@@ -163,14 +164,14 @@ static class Server
 	/// <summary>A plain stand-in for the simulator's view: the target, with the query written on it.</summary>
 	static byte[] View(NameValueCollection query)
 	{
-		using (Bitmap view = new Bitmap(480, 360))
+		using (Bitmap view = new Bitmap(800, 450))
 		using (Graphics g = Graphics.FromImage(view))
 		using (Font font = new Font(FontFamily.GenericSansSerif, 12))
 		using (MemoryStream jpeg = new MemoryStream())
 		{
 			g.Clear(Color.Black);
 			int radius = 2400 / Math.Max(1, int.Parse(query["bfov"] ?? "20"));
-			g.FillEllipse(Brushes.IndianRed, 240 - radius, 180 - radius, 2 * radius, 2 * radius);
+			g.FillEllipse(Brushes.IndianRed, 400 - radius, 225 - radius, 2 * radius, 2 * radius);
 			string text = Body(query["tbody"]) + " seen from " + Body(query["vbody"]) + "\n"
 				+ string.Format("{0}-{1:00}-{2:00} {3:00}:{4:00} UT", query["year"], int.Parse(query["month"]), int.Parse(query["day"]), int.Parse(query["hour"]), int.Parse(query["minute"]))
 				+ "\nfield of view " + query["bfov"] + "°";
