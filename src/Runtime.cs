@@ -92,13 +92,18 @@ namespace Telnorel
 				return new Bitmap(image);
 		}
 
-		/// <summary>Starts file with args; an empty file opens the document named by args.</summary>
+		/// <summary>
+		/// Starts file with args; an empty file opens the document named by args in the desktop's
+		/// viewer, which is xdg-open where mono runs.
+		/// </summary>
 		public void Shell(string file, string args)
 		{
-			if (file == "")
-				Process.Start(args.Replace('\\', '/'));
-			else
+			if (file != "")
 				Process.Start(file.Replace('\\', '/'), args);
+			else if (Environment.OSVersion.Platform == PlatformID.Unix)
+				Process.Start("xdg-open", args.Replace('\\', '/'));
+			else
+				Process.Start(args);
 		}
 
 		public string GetStringFromObject(object o)

@@ -153,9 +153,12 @@ sealed class App : IDisposable
 	{
 		if (!Thread.IsAlive)
 			return;
-		foreach (Form form in Application.OpenForms)
-			if (form.GetType().Name == "MessageBoxForm" || form.Modal)
-				form.Invoke(new Action(() => form.DialogResult = DialogResult.Cancel));
+		On(() =>
+		{
+			foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+				if (form.Modal)
+					form.DialogResult = DialogResult.Cancel;
+		});
 		Post(() => { Program.quitFlag = true; Program.mainForm.Close(); });
 		Ended();
 	}
