@@ -57,10 +57,14 @@ public class ScreenTests
 			Assert.Equal("MMM dd, yyyy HH:mm:ss", app.On(() => picker.CustomFormat));
 			Assert.Equal(22, app.On(() => app.Control<ComboBox>("cmbmark").Items.Count));
 			app.On(() => picker.Value = new DateTime(2004, 1, 4, 12, 0, 0));
-			string then = app.Text("labmarsset");
+			Assert.Contains("MSD: 46216.", app.Text("labmarsset"));
+			app.On(() => app.Control<CheckBox>("chkephem").Checked = true);
+			app.Click("mnuephem");
+			Assert.Equal("04/01/2004", app.On(() => Child<System.Windows.Forms.ListView>(Form(app, "frmephem")).Items[0].SubItems[1].Text));
+			app.On(() => Form(app, "frmephem").Close());
 			app.Click("buttnow");
 			Assert.True(app.On(() => Math.Abs((picker.Value - DateTime.Now).TotalMinutes) < 1));
-			Assert.NotEqual(then, app.Text("labmarsset"));
+			Assert.DoesNotContain("MSD: 46216.", app.Text("labmarsset"));
 			app.On(() => app.Control<ComboBox>("cmbmark").SelectedIndex = 6);
 			Assert.Equal("PHX Phoenix Site", app.Text("imgbutthead"));
 			Assert.Equal("LMZT MTC-8", app.Text("imgbuttlon"));
