@@ -164,13 +164,20 @@ public class ScreenTests
 	}
 
 	[Fact]
-	public void OrbitMoonsAndSeasonsAreDrawn()
+	public void OrbitIsDrawn()
 	{
 		using (App app = new App())
 		{
 			app.Click("mnuorbit");
 			Assert.True(Drawn(app, "frmorbit") > 100);
+		}
+	}
 
+	[Fact]
+	public void MoonsRedrawWithoutTheirOldDrawings()
+	{
+		using (App app = new App())
+		{
 			app.Click("mnumoons");
 			Assert.Contains("Phobos", app.Text("laborbits"));
 			Assert.True(Enabled(app, "timermoons"));
@@ -182,17 +189,26 @@ public class ScreenTests
 			Assert.InRange(Drawn(app, "frmmoons"), drawn - 20, drawn + 20);
 			app.On(() => Form(app, "frmmoons").Close());
 			Assert.False(Enabled(app, "timermoons"));
+			Assert.True(Enabled(app, "timer1"));
+		}
+	}
 
+	[Fact]
+	public void SeasonsNameBothHemispheres()
+	{
+		using (App app = new App())
+		{
 			app.Click("mnuseasons");
 			string[] seasons = { "Spring", "Summer", "Autumn", "Winter" };
 			Assert.Contains(app.Text("imgbuttnh"), seasons);
 			Assert.Contains(app.Text("imgbuttsh"), seasons);
 			Assert.NotEqual(app.Text("imgbuttnh"), app.Text("imgbuttsh"));
+			Assert.True(Drawn(app, "frmseasons") > 100);
 		}
 	}
 
 	[Fact]
-	public void FactSheetsAndAbout()
+	public void FactSheetsForMarsAndItsMoons()
 	{
 		using (App app = new App())
 		{
@@ -206,7 +222,14 @@ public class ScreenTests
 			Assert.Equal(20, app.On(() => app.Control<Control>("txtfacts").Top));
 			app.Click("mnufactscollapse");
 			Assert.Equal(120, app.On(() => app.Control<Control>("txtfacts").Top));
+		}
+	}
 
+	[Fact]
+	public void AboutNamesTheRuntime()
+	{
+		using (App app = new App())
+		{
 			app.Click("mnuabout");
 			Assert.Contains(Environment.Version.ToString(), app.Text("lababout"));
 			app.Click("mnuclose");
@@ -215,7 +238,7 @@ public class ScreenTests
 	}
 
 	[Fact]
-	public void MissionClocksRunWhileTheirScreensShow()
+	public void MerMissionsRunTheirClocksWhileShown()
 	{
 		using (App app = new App())
 		{
@@ -230,6 +253,15 @@ public class ScreenTests
 			app.Click("mnuphx");
 			Assert.False(Enabled(app, "timermission") || Enabled(app, "timeravail"));
 			Assert.True(Visible(app, "frmphoenix"));
+		}
+	}
+
+	[Fact]
+	public void PhoenixMissionRunsItsClockWhileShown()
+	{
+		using (App app = new App())
+		{
+			app.Click("mnuphoenix");
 			Assert.Matches(@"^Sol \d+", app.Text("imgbuttphoenix"));
 			Assert.True(Enabled(app, "timerphoenix"));
 			app.Click("buttzonephx");
