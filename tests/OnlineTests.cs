@@ -121,7 +121,7 @@ public class OnlineTests : IClassFixture<StubServer>
 	}
 
 	[Fact]
-	public void MarsWeatherAndPasadenaWeather()
+	public void MarsWeatherShowsTheSummary()
 	{
 		using (App app = new App())
 		{
@@ -130,7 +130,14 @@ public class OnlineTests : IClassFixture<StubServer>
 			Assert.StartsWith("1 December to 7 December 2026", page);
 			Assert.Contains("Dust storms stayed small this week.", page);
 			Assert.Contains("Malin Space Science Systems", page);
+		}
+	}
 
+	[Fact]
+	public void PasadenaWeatherFillsTheList()
+	{
+		using (App app = new App())
+		{
 			app.Click("mnunasatv");
 			List<string> lines = app.On(() =>
 			{
