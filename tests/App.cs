@@ -62,6 +62,15 @@ sealed class App : IDisposable
 		return null;
 	}
 
+	/// <summary>The first control of type T on parent, such as a library object's control.</summary>
+	public static T Child<T>(Control parent) where T : Control
+	{
+		foreach (Control control in parent.Controls)
+			if (control is T)
+				return (T)control;
+		return null;
+	}
+
 	public T Control<T>(string name)
 	{
 		return (T)Program.htControls["__main_" + name];

@@ -36,6 +36,12 @@ public class HostTests : IDisposable
 		File.Delete(mapViewer);
 	}
 
+	/// <summary>The text of the page that the mission clock shows.</summary>
+	static string Page(App app)
+	{
+		return app.On(() => App.Child<TextBox>(app.Control<Control>("frmmissionclock")).Text);
+	}
+
 	/// <summary>The lines that the stand-ins have written, once there are count of them.</summary>
 	static string[] Launched(int count)
 	{
@@ -111,16 +117,5 @@ public class HostTests : IDisposable
 			Assert.Contains("Gusev Crater", Page(app));
 			Assert.Contains("Meridiani Planum", Page(app));
 		}
-	}
-
-	static string Page(App app)
-	{
-		return app.On(() =>
-		{
-			foreach (Control control in app.Control<Control>("frmmissionclock").Controls)
-				if (control is TextBox)
-					return control.Text;
-			return null;
-		});
 	}
 }

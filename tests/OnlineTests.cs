@@ -88,7 +88,7 @@ public class OnlineTests : IClassFixture<StubServer>
 				Assert.Equal(800, image.Width);
 
 			app.On(() => app.Control<CheckBox>("chkephem").Checked = true);
-			DateTimePicker picker = app.On(() => FindPicker(app));
+			DateTimePicker picker = app.On(() => App.Child<DateTimePicker>(app.Control<Control>("frmsettings")));
 			app.On(() => picker.Value = new DateTime(2008, 5, 25, 23, 38, 0));
 			app.Click("mnugo");
 			Assert.Contains("&month=5&day=25&year=2008&hour=23&minute=38&", stub.LastRequest());
@@ -101,32 +101,13 @@ public class OnlineTests : IClassFixture<StubServer>
 		}
 	}
 
-	static DateTimePicker FindPicker(App app)
-	{
-		foreach (Control control in app.Control<Control>("frmsettings").Controls)
-			if (control is DateTimePicker)
-				return (DateTimePicker)control;
-		return null;
-	}
-
-	static string BrowserText(App app, string form)
-	{
-		return app.On(() =>
-		{
-			foreach (Control control in app.Control<Control>(form).Controls)
-				if (control is TextBox && ((TextBox)control).ReadOnly)
-					return control.Text;
-			return null;
-		});
-	}
-
 	[Fact]
 	public void MarsWeatherShowsTheSummary()
 	{
 		using (App app = new App())
 		{
 			app.Click("mnuweather");
-			string page = BrowserText(app, "frmweather");
+			string page = app.On(() => App.Child<TextBox>(app.Control<Control>("frmweather")).Text);
 			Assert.StartsWith("1 December to 7 December 2026", page);
 			Assert.Contains("Dust storms stayed small this week.", page);
 			Assert.Contains("Malin Space Science Systems", page);

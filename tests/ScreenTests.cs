@@ -13,14 +13,6 @@ public class ScreenTests
 		return app.Control<CEnhancedForm>(name);
 	}
 
-	static T Child<T>(Control parent) where T : Control
-	{
-		foreach (Control control in parent.Controls)
-			if (control is T)
-				return (T)control;
-		return null;
-	}
-
 	/// <summary>The number of pixels of the form's drawing surface that differ from its colour.</summary>
 	static int Drawn(App app, string form)
 	{
@@ -53,14 +45,14 @@ public class ScreenTests
 		{
 			app.Click("mnusettings");
 			Assert.True(Visible(app, "frmsettings"));
-			DateTimePicker picker = app.On(() => Child<DateTimePicker>(Form(app, "frmsettings")));
+			DateTimePicker picker = app.On(() => App.Child<DateTimePicker>(Form(app, "frmsettings")));
 			Assert.Equal("MMM dd, yyyy HH:mm:ss", app.On(() => picker.CustomFormat));
 			Assert.Equal(22, app.On(() => app.Control<ComboBox>("cmbmark").Items.Count));
 			app.On(() => picker.Value = new DateTime(2004, 1, 4, 12, 0, 0));
 			Assert.Contains("MSD: 46216.", app.Text("labmarsset"));
 			app.On(() => app.Control<CheckBox>("chkephem").Checked = true);
 			app.Click("mnuephem");
-			Assert.Equal("04/01/2004", app.On(() => Child<System.Windows.Forms.ListView>(Form(app, "frmephem")).Items[0].SubItems[1].Text));
+			Assert.Equal("04/01/2004", app.On(() => App.Child<System.Windows.Forms.ListView>(Form(app, "frmephem")).Items[0].SubItems[1].Text));
 			app.On(() => Form(app, "frmephem").Close());
 			app.Click("buttnow");
 			Assert.True(app.On(() => Math.Abs((picker.Value - DateTime.Now).TotalMinutes) < 1));
@@ -112,7 +104,7 @@ public class ScreenTests
 		{
 			app.Click("mnuephem");
 			Assert.False(Enabled(app, "timer1"));
-			System.Windows.Forms.ListView list = app.On(() => Child<System.Windows.Forms.ListView>(Form(app, "frmephem")));
+			System.Windows.Forms.ListView list = app.On(() => App.Child<System.Windows.Forms.ListView>(Form(app, "frmephem")));
 			Func<List<string>> rows = () => app.On(() =>
 			{
 				List<string> texts = new List<string>();
