@@ -119,6 +119,7 @@ public class MainScreenTests
 			Assert.Contains("Kasei for Windows", app.Text("lababout"));
 			Control head = app.Control<Control>("imgbutthead"), time = app.Control<Control>("imgbuttutc");
 			int formWidth = app.On(() => app.Program.mainForm.Width);
+			Assert.Equal(240, app.On(() => app.Program.mainForm.ClientSize.Width));
 			app.Sub("changetovga");
 			Assert.Equal(new System.Drawing.Rectangle(0, 360, 480, 70), app.On(() => time.Bounds));
 			Assert.Equal(480, app.On(() => head.Width));
