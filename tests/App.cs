@@ -26,7 +26,7 @@ sealed class App : IDisposable
 			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
 		Thread = new Thread(() => new b4p(new string[0])) { IsBackground = true };
 		Thread.Start();
-		Program = WaitFor(() => Find<CEnhancedForm>(form => form.Visible && form.program.tdRunning == Thread)?.program, "the main window");
+		Program = WaitFor(() => Find<CEnhancedForm>(form => form.Visible && form == form.program.mainForm && form.program.tdRunning == Thread)?.program, "the main window");
 	}
 
 	public static string Folder
