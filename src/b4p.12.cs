@@ -164,7 +164,7 @@ namespace Telnorel
 			((string[])var__main_data)[1] = ((((earthPhaseFormat=("N1".ToLower(cul)))[0] != 'd') ? ((double.Parse(var__main_el==""?"0":var__main_el,cul))*(double.Parse(var__main_rad==""?"0":var__main_rad,cul))).ToString(earthPhaseFormat,cul) : ((int)((double.Parse(var__main_el==""?"0":var__main_el,cul))*(double.Parse(var__main_rad==""?"0":var__main_rad,cul)))).ToString(earthPhaseFormat,cul))+'°'.ToString(cul));
 			__main_lv1.AddRow(((string[])var__main_data));
 			((string[])var__main_data)[0] = (("Earth magnitude"));
-			((string[])var__main_data)[1] = ((((earthMagFormat=("N1".ToLower(cul)))[0] != 'd') ? (double.Parse(__main_magnitudeearth(),cul)).ToString(earthMagFormat,cul) : ((int)(double.Parse(__main_magnitudeearth(),cul))).ToString(earthMagFormat,cul))+'°'.ToString(cul));
+			((string[])var__main_data)[1] = ((((earthMagFormat=("N1".ToLower(cul)))[0] != 'd') ? (double.Parse(__main_magnitudeearth(),cul)).ToString(earthMagFormat,cul) : ((int)(double.Parse(__main_magnitudeearth(),cul))).ToString(earthMagFormat,cul)));
 			__main_lv1.AddRow(((string[])var__main_data));
 			}
 			((string[])var__main_data)[0] = (((""))).ToString(cul);

@@ -256,6 +256,10 @@ namespace Telnorel {
 			}
 			catch (Exception e){
 				if (err>0) {
+					// A failed read leaves the response open, so it is released here.
+					if (__main_response.Value!=null) {
+						__main_response.Close();
+					}
 					lastError=e;
 					err__main_downloadpasadena=err;
 					localVars=new string[]{var__main_cityweather,var__main_region,var__main_temp,var__main_windy,var__main_windd};
@@ -454,9 +458,9 @@ namespace Telnorel {
 				// one hour.
 				var__main_m=(((var__main_x == "" ? 0 : double.Parse(var__main_x,cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad,cul)) / 15)).ToString(cul);
 				var__main_h=(Math.Floor((var__main_m == "" ? 0 : double.Parse(var__main_m,cul)))).ToString(cul);
-				// Multiplying by 59.99999 instead of 60 keeps the truncated minutes at 59 or
+				// The fraction of an hour, below 1, times 60 keeps the truncated minutes at 59 or
 				// below, so the text never shows 60.
-				var__main_dt=(((var__main_m == "" ? 0 : double.Parse(var__main_m,cul)) - (var__main_h == "" ? 0 : double.Parse(var__main_h,cul))) * 59.99999).ToString(cul);
+				var__main_dt=(((var__main_m == "" ? 0 : double.Parse(var__main_m,cul)) - (var__main_h == "" ? 0 : double.Parse(var__main_h,cul))) * 60).ToString(cul);
 				ret=(((int)(var__main_h == "" ? 0 : double.Parse(var__main_h,cul))).ToString("D2".ToLower(cul),cul) + ":" + ((int)(var__main_dt == "" ? 0 : double.Parse(var__main_dt,cul))).ToString(var__main_f = "D2".ToLower(cul),cul));
 			}
 			catch (Exception e){

@@ -446,8 +446,8 @@ var__main_dec = System.Math.Floor(var__main_h == "" ? 0 : double.Parse(var__main
 
 var__main_mn = (((var__main_h == "" ? 0 : double.Parse(var__main_h,cul)) - (var__main_dec == "" ? 0 : double.Parse(var__main_dec,cul))) * 60).ToString(cul);
 
-// Multiplying by 59.99999 instead of 60 keeps the truncated seconds at 59 or below.
-var__main_sec = (((var__main_mn == "" ? 0 : double.Parse(var__main_mn,cul)) - System.Math.Floor(var__main_mn == "" ? 0 : double.Parse(var__main_mn,cul))) * 59.99999).ToString(cul);
+// The fraction of a minute, below 1, times 60 keeps the truncated seconds at 59 or below.
+var__main_sec = (((var__main_mn == "" ? 0 : double.Parse(var__main_mn,cul)) - System.Math.Floor(var__main_mn == "" ? 0 : double.Parse(var__main_mn,cul))) * 60).ToString(cul);
 
 // Only minutes and seconds are returned, each cut to int and padded to two digits with D2. The
 // hour part in var__main_dec is computed but not used. Example: 0.5 h gives "30:00".

@@ -137,6 +137,10 @@ return "";
 }
 catch (Exception ex) {
 	if (err > 0) {
+		// A failed read leaves the response open, so it is released here.
+		if (__main_response.Value != null) {
+			__main_response.Close();
+		}
 		lastError = ex;
 		err__main_imgbuttask_click = err;
 		localVars = new String[]{temp};

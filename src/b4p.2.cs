@@ -149,13 +149,12 @@ namespace Telnorel
 		// __sub__:=main.DegreeDE(%x)
 		try {
 			_dd0 = System.Math.Floor((double)System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).ToString(cul);
-			// The fraction is multiplied by 59.9999 rather than 60, so minutes top out just below
-			// 60 and the D2 field never shows "60". For example, 12.5 gives 12° and a minute value
-			// of 29.99995, which formats as 29.
-			_mm0 = ((System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) - (_dd0 == "" ? 0 : double.Parse(_dd0, cul))) * 59.9999).ToString(cul);
+			// The fraction of a degree, below 1, times 60 gives minutes below 60. For example, 12.5
+			// gives 12° and 30 minutes.
+			_mm0 = ((System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) - (_dd0 == "" ? 0 : double.Parse(_dd0, cul))) * 60).ToString(cul);
 			// Seconds come from the fractional minutes, scaled the same way, so they also stay
 			// below 60.
-			_ss = (((_mm0 == "" ? 0 : double.Parse(_mm0, cul)) - System.Math.Floor((double)(_mm0 == "" ? 0 : double.Parse(_mm0, cul)))) * 59.9999).ToString(cul);
+			_ss = (((_mm0 == "" ? 0 : double.Parse(_mm0, cul)) - System.Math.Floor((double)(_mm0 == "" ? 0 : double.Parse(_mm0, cul)))) * 60).ToString(cul);
 			// Zero counts as positive and is shown as "+00°00'00"".
 			if ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) >= 0) {
 				// Each field casts to int before formatting with D2, so it truncates rather than

@@ -19,8 +19,8 @@ namespace Telnorel
                 // points.
                 functionReturnValue = (Math.Sin((var__main_gb0 == "" ? 0 : double.Parse(var__main_gb0, cul))) * Math.Sin((var__main_gb1 == "" ? 0 : double.Parse(var__main_gb1, cul))) + Math.Cos((var__main_gb0 == "" ? 0 : double.Parse(var__main_gb0, cul))) * Math.Cos((var__main_gb1 == "" ? 0 : double.Parse(var__main_gb1, cul))) * Math.Cos((var__main_gl1 == "" ? 0 : double.Parse(var__main_gl1, cul)) - (var__main_gl0 == "" ? 0 : double.Parse(var__main_gl0, cul)))).ToString(cul);
                 // Only a cosine strictly inside (-1, 1) reaches Acos. Rounding can push the value
-                // slightly past ±1, where Acos would return NaN. Both ends of the range, including
-                // exactly -1, therefore return "0".
+                // slightly past ±1, where Acos would return NaN, so 1 and above return "0" and -1
+                // and below, opposite points, return "180".
                 if ((functionReturnValue == "" ? 0 : double.Parse(functionReturnValue, cul)) < 1)
                 {
                     if ((functionReturnValue == "" ? 0 : double.Parse(functionReturnValue, cul)) > -1)
@@ -32,7 +32,7 @@ namespace Telnorel
                     }
                     else
                     {
-                        functionReturnValue = "0";
+                        functionReturnValue = "180";
                     }
                 }
                 else

@@ -112,7 +112,7 @@ private String __main_frmephem_mousedown(String var__main_x, String var__main_y)
 
 /// <summary>
 /// Converts degrees to an "HHhMMmSSs" string at 15 degrees per hour. For example, 37.5 gives 2.5 h,
-/// then 29.99995 min, then 59.997 s, which displays as "02h29m59s". The 59.9999 factor keeps the
+/// then 30 min and 0 s, which displays as "02h30m00s". Fractions below 1, times 60, keep the
 /// minutes and seconds below 60 once they are truncated.
 /// </summary>
 private String __main_degreera(String var__main_x)
@@ -124,9 +124,9 @@ private String __main_degreera(String var__main_x)
 		hours = Convert.ToString(value,cul);
 		value = Math.Floor((Convert.ToDouble((hours=="" ? 0 : Convert.ToDouble(hours, cul)),cul)));
 		wholeHours = Convert.ToString(value,cul);
-		value = (((Convert.ToDouble((hours=="" ? 0 : Convert.ToDouble(hours, cul)),cul)) - (Convert.ToDouble((wholeHours=="" ? 0 : Convert.ToDouble(wholeHours, cul)),cul))) * 59.9999);
+		value = (((Convert.ToDouble((hours=="" ? 0 : Convert.ToDouble(hours, cul)),cul)) - (Convert.ToDouble((wholeHours=="" ? 0 : Convert.ToDouble(wholeHours, cul)),cul))) * 60.0);
 		minutes = Convert.ToString(value,cul);
-		value = (((Convert.ToDouble((minutes=="" ? 0 : Convert.ToDouble(minutes, cul)),cul)) - (Convert.ToDouble(Math.Floor((Convert.ToDouble((minutes=="" ? 0 : Convert.ToDouble(minutes, cul)),cul))),cul))) * 59.9999);
+		value = (((Convert.ToDouble((minutes=="" ? 0 : Convert.ToDouble(minutes, cul)),cul)) - (Convert.ToDouble(Math.Floor((Convert.ToDouble((minutes=="" ? 0 : Convert.ToDouble(minutes, cul)),cul))),cul))) * 60.0);
 		seconds = Convert.ToString(value,cul);
 		// The "d2" format takes the int branch, which truncates each part instead of rounding it.
 		res = ((("D2".ToLower(cul))[0]=='d') ? ((int)(wholeHours=="" ? 0 : Convert.ToDouble(wholeHours, cul))).ToString("D2".ToLower(cul),cul) : (wholeHours=="" ? 0 : Convert.ToDouble(wholeHours, cul)).ToString("D2".ToLower(cul),cul)) + "h"
@@ -181,10 +181,11 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 				MessageBox.Show("Device is offline.", " Kasei", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 				return "";
 				};
-			// Step 2 covers file writing, and a failure there returns quietly with no message.
+			// Step 2 covers the download into the file, and a failure there is shown as an error.
 			if(err__main_getsimimage == 2)
 				{
 				err__main_getsimimage = 0;
+				ShowError(lastError, "__main_getsimimage");
 				return "";
 				}
 			};
@@ -217,9 +218,8 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 			CEnhancedObject.htShemotAzamim.Add(__main_reader, "__main_reader");
 			};
 		errIndex = 2;
-		// OpenOrCreate does not truncate the file. An older, longer file keeps its trailing bytes
-		// after the new data.
-		htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir,var__main_f),FileMode.OpenOrCreate,FileAccess.ReadWrite));
+		// Create empties an older file, so none of its bytes stay after the new data.
+		htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir,var__main_f),FileMode.Create,FileAccess.ReadWrite));
 		htControls.Remove("__main_writer");
 		__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"]),Convert.ToBoolean(("false".ToLower(cul)),cul));
 		htControls.Add("__main_writer", __main_writer);
@@ -254,6 +254,16 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 		{
 		if(errIndex > 0)
 			{
+			// The file and the response are released, so the next download can open them again.
+			if(htStreams.Contains("_main_c1"))
+				{
+				((IStream)htStreams["_main_c1"]).Close();
+				htStreams.Remove("_main_c1");
+				};
+			if(__main_response.Value != null)
+				{
+				__main_response.Close();
+				};
 			lastError = ex;
 			err__main_getsimimage = errIndex;
 			localVars = new String[]{count};

@@ -106,6 +106,11 @@ namespace Telnorel
             {
                 if (err > 0)
                 {
+                    // A failed read leaves the response open, so it is released here.
+                    if (__main_response.Value != null)
+                    {
+                        __main_response.Close();
+                    }
                     lastError = errorVariable;
                     err__main_downloadweather = err;
                     localVars = new string[] { a, b, c, d, e };

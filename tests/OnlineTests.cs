@@ -5,6 +5,8 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -48,6 +50,30 @@ public sealed class StubServer : IDisposable
 		server = null;
 	}
 
+	/// <summary>
+	/// In the server's place, answers the next request with the start of a long body and then
+	/// drops the connection, as a failing network does mid-transfer.
+	/// </summary>
+	public void DropNext()
+	{
+		Stop();
+		TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+		listener.Start();
+		new Thread(() =>
+		{
+			using (Socket client = listener.AcceptSocket())
+			{
+				listener.Stop();
+				byte[] request = new byte[4096];
+				client.Receive(request);
+				byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 100000\r\n\r\n" + new string('x', 2000));
+				client.Send(answer);
+				Thread.Sleep(500);
+				client.LingerState = new LingerOption(true, 0);
+			}
+		}) { IsBackground = true }.Start();
+	}
+
 	public string LastRequest()
 	{
 		lock (Requests)
@@ -87,11 +113,19 @@ public class OnlineTests : IClassFixture<StubServer>
 			using (Image image = Image.FromFile(saved))
 				Assert.Equal(800, image.Width);
 
+			// A download that breaks off is reported, and the next one still shows its view.
+			Image shown = app.On(() => app.Control<PictureBox>("imgsim").Image);
+			stub.DropNext();
+			app.Click("mnugo", false);
+			Assert.StartsWith("An error occurred on sub __main_getsimimage.", App.Answer(DialogResult.Yes));
+			stub.Start();
+
 			app.On(() => app.Control<CheckBox>("chkephem").Checked = true);
 			DateTimePicker picker = app.On(() => App.Child<DateTimePicker>(app.Control<Control>("frmsettings")));
 			app.On(() => picker.Value = new DateTime(2008, 5, 25, 23, 38, 0));
 			app.Click("mnugo");
 			Assert.Contains("&month=5&day=25&year=2008&hour=23&minute=38&", stub.LastRequest());
+			Assert.NotSame(shown, app.On(() => app.Control<PictureBox>("imgsim").Image));
 
 			int sent = stub.Requests.Count;
 			app.On(() => app.Control<ComboBox>("cmbfrom").SelectedIndex = 2);
