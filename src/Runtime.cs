@@ -153,7 +153,7 @@ namespace Telnorel
 	}
 }
 
-// Imported by b4p.9.cs; nothing in them is used.
+// Imported by b4p.MarsPosition.cs; nothing in them is used.
 namespace Telnorel.BasicSupport { }
 namespace Telnorel.BasicTypes { }
 namespace Telnorel.BasicFunctions { }
