@@ -42,9 +42,9 @@ namespace Telnorel
                 
                 return functionReturnValue;
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_angdist");
+                ShowError(ex, "__main_angdist");
             }
             
             // Reached only after an exception has been reported. Callers get "" here, while a
@@ -59,9 +59,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_timerephem_tick");
+                ShowError(ex, "__main_timerephem_tick");
             }
             
             return "";
@@ -131,9 +131,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_sunposition");
+                ShowError(ex, "__main_sunposition");
             }
             
             return "";
@@ -151,9 +151,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_timerreg_tick");
+                ShowError(ex, "__main_timerreg_tick");
             }
             
             return "";
@@ -166,9 +166,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_mnueclipticclose_click");
+                ShowError(ex, "__main_mnueclipticclose_click");
             }
             
             return "";
@@ -184,9 +184,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_mnumaptopogray_click");
+                ShowError(ex, "__main_mnumaptopogray_click");
             }
             
             return "";
@@ -198,46 +198,46 @@ namespace Telnorel
                 // The main form is shown first in every case, and the form named by
                 // var__main_last_wn is opened on top of it.
                 __main_frmmain.show();
-                bool var__main_not_supported_yet = false;
-                string var__telnorel_switch = var__main_last_wn;
+                bool matched = false;
+                string lastWindow = var__main_last_wn;
                 // This loop never runs more than twice. Any non-empty value breaks out on the
                 // first pass, whether it matched a case or not. An empty value is set to "0",
                 // fails every case on the second pass and then breaks. So for an empty or unknown
                 // value only the main form is shown.
                 while (true)
                 {
-                    if (var__telnorel_switch == ("2"))
+                    if (lastWindow == ("2"))
                     {
                         
                         __main_frmmissions.show();
-                        var__main_not_supported_yet = true;
+                        matched = true;
                         break;
                     }
-                    else if (var__telnorel_switch == ("3"))
+                    else if (lastWindow == ("3"))
                     {
                         
                         __main_frmphoenix.show();
-                        var__main_not_supported_yet = true;
+                        matched = true;
                         break;
                     }
-                    else if (var__telnorel_switch == ("4"))
+                    else if (lastWindow == ("4"))
                     {
                         
                         __main_frmmissionclock.show();
-                        var__main_not_supported_yet = true;
+                        matched = true;
                         break;
                     }
-                    if (var__main_not_supported_yet == true || var__telnorel_switch != ("")) {
+                    if (matched == true || lastWindow != ("")) {
                         break;
                     }
-                    var__telnorel_switch = "0";
+                    lastWindow = "0";
                 }
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_ni_click");
+                ShowError(ex, "__main_ni_click");
             }
             
             return "";
@@ -319,9 +319,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_timer1_tick");
+                ShowError(ex, "__main_timer1_tick");
             }
             
             return "";
@@ -337,9 +337,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_mnuhelp_click");
+                ShowError(ex, "__main_mnuhelp_click");
             }
             
             return "";
@@ -356,9 +356,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_mnunasatv_click");
+                ShowError(ex, "__main_mnunasatv_click");
             }
             
             return "";
@@ -418,9 +418,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_timermission_tick");
+                ShowError(ex, "__main_timermission_tick");
             }
             
             return "";
@@ -436,9 +436,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_mnuorbit_click");
+                ShowError(ex, "__main_mnuorbit_click");
             }
             
             return "";
@@ -455,9 +455,9 @@ namespace Telnorel
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_imgbuttdate_click");
+                ShowError(ex, "__main_imgbuttdate_click");
             }
             
             return "";
@@ -468,14 +468,14 @@ namespace Telnorel
             {
                 // Both timers are stopped when the missions form closes, so they do not keep
                 // updating controls on a form that is not shown.
-                __main_timermission.Enabled = bool.Parse(("false").ToLower(cul));
-                __main_timeravail.Enabled = bool.Parse(("false").ToLower(cul));
+                __main_timermission.Enabled = false;
+                __main_timeravail.Enabled = false;
                 
                 return "";
             }
-            catch (Exception UnusedCatchParameter)
+            catch (Exception ex)
             {
-                ShowError(UnusedCatchParameter, "__main_frmmissions_close");
+                ShowError(ex, "__main_frmmissions_close");
             }
             
             return "";

@@ -37,69 +37,67 @@ namespace Telnorel
 
         private string __main_downloadweather()
         {
-            string a = "";
-            string b = "";
-            string c = "";
-            string d = "";
-            string e = "";
+            string image = "";
+            string title = "";
+            string page = "";
+            string html = "";
+            string summary = "";
             int err = 0;
             try
             {
                 if (err__main_downloadweather > 0)
                 {
-                    e = localVars[4];
-                    d = localVars[3];
-                    c = localVars[2];
-                    b = localVars[1];
-                    a = localVars[0];
+                    summary = localVars[4];
+                    html = localVars[3];
+                    page = localVars[2];
+                    title = localVars[1];
+                    image = localVars[0];
                     if (err__main_downloadweather == 1)
                     {
                         err__main_downloadweather = 0;
-                        global::System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? global::System.Windows.Forms.Cursors.WaitCursor : global::System.Windows.Forms.Cursors.Default;
+                        global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.Default;
                         global::System.Windows.Forms.MessageBox.Show("Device is offline or service is currently not available.", " Kasei", global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Information, global::System.Windows.Forms.MessageBoxDefaultButton.Button1);
                         return "";
                     }
                 }
                 err = 1;
-                global::System.Windows.Forms.Cursor.Current = bool.Parse("true".ToLower(cul)) ? global::System.Windows.Forms.Cursors.WaitCursor : global::System.Windows.Forms.Cursors.Default;
+                global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.WaitCursor;
                 global::System.Windows.Forms.Application.DoEvents();
                 htControls.Remove("__main_request");
-                HTTP.WebRequest webRequestVariable;
-                __main_request = webRequestVariable = new global::HTTP.WebRequest("http://www.msss.com/msss_images/latest_weather.html");
-                htControls.Add("__main_request", webRequestVariable);
+                __main_request = new HTTP.WebRequest("http://www.msss.com/msss_images/latest_weather.html");
+                htControls.Add("__main_request", __main_request);
                 if (!CEnhancedObject.htShemotAzamim.Contains(__main_request))
                 {
                     CEnhancedObject.htShemotAzamim.Add(__main_request, "__main_request");
                 }
                 htControls.Remove("__main_response");
-                HTTP.WebResponse webResponseVariable;
-                __main_response = webResponseVariable = new global::HTTP.WebResponse();
-                htControls.Add("__main_response", webResponseVariable);
+                __main_response = new HTTP.WebResponse();
+                htControls.Add("__main_response", __main_response);
                 if (!CEnhancedObject.htShemotAzamim.Contains(__main_response))
                 {
                     CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
                 }
                 __main_response.Value = __main_request.GetResponse();
-                c = System.Convert.ToString(__main_response.GetString(), cul);
+                page = __main_response.GetString();
                 __main_response.Close();
-                a = System.Convert.ToString(System.Convert.ToString(__main_getsection(c, ".mov" + '"'.ToString(cul) + ">", " alt="), cul) + ">", cul);
-                b = __main_getsection(c, "Martian Weather Between ", ":</i>");
-                b = b.Replace("and", "to");
-                e = __main_getsection(c, "The MARCI", "Earlier");
-                e = __main_getsection(e, "<p>", "</p>");
-                e = e.Replace(".", ".<br><br>");
-                d = "<html>\r\n";
-                d = System.Convert.ToString(d, cul) + "<body bgcolor = '#000000' leftmargin ='0' topmargin ='0'>\r\n";
-                d = (System.String)d + a + System.Convert.ToString("<br>\r\n", cul);
-                d = System.Convert.ToString(d, cul) + "<font color = '#ffffff' size = '3'>\r\n";
-                d = (System.String)d + "<b>" + b + System.Convert.ToString("</b><br><br>\r\n", cul);
-                d = (System.String)d + e + System.Convert.ToString("</font><br>\r\n", cul);
-                d = System.Convert.ToString(d, cul) + "<img src='http://www.msss.com/babylogo.gif' width = '50' align='left'>";
-                d = System.Convert.ToString(d, cul) + "<font color = '#c0c0c0' size = '2'>Provided by:<br>Malin Space Science Systems, Inc.<br>San Diego, California, U.S.A.</font><br><br>\r\n";
-                d = System.Convert.ToString(d, cul) + "</body>\r\n";
-                d = System.Convert.ToString(d, cul) + "</html>";
-                __main_web.DocumentText = d;
-                global::System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? global::System.Windows.Forms.Cursors.WaitCursor : global::System.Windows.Forms.Cursors.Default;
+                image = __main_getsection(page, ".mov" + '"'.ToString(cul) + ">", " alt=") + ">";
+                title = __main_getsection(page, "Martian Weather Between ", ":</i>");
+                title = title.Replace("and", "to");
+                summary = __main_getsection(page, "The MARCI", "Earlier");
+                summary = __main_getsection(summary, "<p>", "</p>");
+                summary = summary.Replace(".", ".<br><br>");
+                html = "<html>\r\n";
+                html = html + "<body bgcolor = '#000000' leftmargin ='0' topmargin ='0'>\r\n";
+                html = html + image + "<br>\r\n";
+                html = html + "<font color = '#ffffff' size = '3'>\r\n";
+                html = html + "<b>" + title + "</b><br><br>\r\n";
+                html = html + summary + "</font><br>\r\n";
+                html = html + "<img src='http://www.msss.com/babylogo.gif' width = '50' align='left'>";
+                html = html + "<font color = '#c0c0c0' size = '2'>Provided by:<br>Malin Space Science Systems, Inc.<br>San Diego, California, U.S.A.</font><br><br>\r\n";
+                html = html + "</body>\r\n";
+                html = html + "</html>";
+                __main_web.DocumentText = html;
+                global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.Default;
                 return "";
             }
             catch (global::System.Exception errorVariable)
@@ -113,7 +111,7 @@ namespace Telnorel
                     }
                     lastError = errorVariable;
                     err__main_downloadweather = err;
-                    localVars = new string[] { a, b, c, d, e };
+                    localVars = new string[] { image, title, page, html, summary };
                     return __main_downloadweather();
                 }
                 ShowError(errorVariable, "__main_downloadweather");
@@ -142,7 +140,7 @@ namespace Telnorel
             try
             {
                 __main_mnumarsearth_click();
-                __main_timer1.Enabled = global::System.Convert.ToBoolean("false".ToLower(cul));
+                __main_timer1.Enabled = false;
                 var__main_owlt = "true";
                 __main_frmecliptic.show();
                 return "";
@@ -362,7 +360,7 @@ namespace Telnorel
                 var__main_dst = this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "DST"));
                 if (LCompareEqual(var__main_dst, "1"))
                 {
-                    __main_chkdst.Checked = global::System.Convert.ToBoolean("true".ToLower(cul));
+                    __main_chkdst.Checked = true;
                 }
                 var__main_mzt = this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "MZT"));
                 __main_chkbkg.Checked = bool.Parse(this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "BKG")).ToLower(cul));
@@ -371,7 +369,7 @@ namespace Telnorel
                 __main_chkmission.Checked = bool.Parse(this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "Mission")).ToLower(cul));
                 __main_cmbmark.SelectedIndex = (int)this.Other.GetDoubleFromObject(__main_reg.GetValue(var__main_regkey, "Last Site"));
                 __main_chkoff.Checked = bool.Parse(this.Other.GetStringFromObject(__main_reg.GetValue(var__main_regkey, "Today")).ToLower(cul));
-                __main_timertoday.Enabled = global::System.Convert.ToBoolean(System.Convert.ToString(__main_chkoff.Checked, cul).ToLower(cul).ToLower(cul));
+                __main_timertoday.Enabled = __main_chkoff.Checked;
                 __main_cmbtoday.SelectedIndex = (int)this.Other.GetDoubleFromObject(__main_reg.GetValue(var__main_regkey, "TodayItem"));
                 var__main_tt = __main_terrestialtime();
                 return "";
@@ -425,7 +423,7 @@ namespace Telnorel
         {
             try
             {
-                __main_timertoday.Enabled = global::System.Convert.ToBoolean(System.Convert.ToString(__main_chkoff.Checked, cul).ToLower(cul).ToLower(cul));
+                __main_timertoday.Enabled = __main_chkoff.Checked;
                 if (((__main_timertoday.Enabled.ToString(cul)).ToLower(cul)).ToLower(cul) == "true")
                 {
                     __main_timertoday_tick();
@@ -533,7 +531,7 @@ namespace Telnorel
             try
             {
                 __main_frmecliptic.BackColor = global::System.Drawing.Color.FromArgb(__main_frmecliptic.BackColor.ToArgb());
-                __main_timer1.Enabled = global::System.Convert.ToBoolean("true".ToLower(cul));
+                __main_timer1.Enabled = true;
                 __main_timer1_tick();
                 return "";
             }
