@@ -9,7 +9,7 @@ namespace Telnorel {
 		private string __main_app_start() {
 			string ret = "";
 			try {
-				System.Windows.Forms.Cursor.Current=(bool.Parse("true".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default);
+				System.Windows.Forms.Cursor.Current=System.Windows.Forms.Cursors.WaitCursor;
 				// Each object is first removed from htControls and then added. That way, running
 				// this again does not throw on a duplicate key. htShemotAzamim maps the object
 				// back to its name and is guarded by Contains for the same reason.
@@ -38,7 +38,7 @@ namespace Telnorel {
 					CEnhancedObject.htShemotAzamim.Add(__main_hard,(object) "__main_hard");
 				}
 				htControls.Remove("__main_pnl1obj");
-				__main_pnl1obj=(new Door.Object(bool.Parse("false".ToLower(cul))));
+				__main_pnl1obj=(new Door.Object(false));
 				htControls.Add("__main_pnl1obj",__main_pnl1obj);
 				if (! CEnhancedObject.htShemotAzamim.Contains(__main_pnl1obj)) {
 					CEnhancedObject.htShemotAzamim.Add(__main_pnl1obj,(object) "__main_pnl1obj");
@@ -75,22 +75,22 @@ namespace Telnorel {
 					__main_hard.GCCollect();
 				}
 				else {
-					__main_mnuminimize.Enabled=bool.Parse("false".ToLower(cul));
-					__main_mnumissionminimize.Enabled=bool.Parse("false".ToLower(cul));
-					__main_mnuphoenixminimize.Enabled=bool.Parse("false".ToLower(cul));
-					__main_mnubacklight.Enabled=bool.Parse("false".ToLower(cul));
+					__main_mnuminimize.Enabled=false;
+					__main_mnumissionminimize.Enabled=false;
+					__main_mnuphoenixminimize.Enabled=false;
+					__main_mnubacklight.Enabled=false;
 				}
 				// The map menu and button are enabled only when marsmap.exe exists in b4pdir. The
 				// click handler checks this again before starting it.
-				__main_mnumap.Enabled=bool.Parse((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir + "\\marsmap.exe")).ToString(cul).ToLower(cul).ToLower(cul)));
-				__main_imgbutthead.Enabled=bool.Parse((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir + "\\marsmap.exe")).ToString(cul).ToLower(cul).ToLower(cul)));
+				__main_mnumap.Enabled=System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir + "\\marsmap.exe"));
+				__main_imgbutthead.Enabled=System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir + "\\marsmap.exe"));
 				__main_loadinifile();
-				__main_timer1.Enabled=bool.Parse("true".ToLower(cul));
+				__main_timer1.Enabled=true;
 				// One tick is run at once, so the display is filled before the first timer
 				// interval passes.
 				__main_timer1_tick();
 				__main_frmmain.show();
-				System.Windows.Forms.Cursor.Current=(bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default);
+				System.Windows.Forms.Cursor.Current=System.Windows.Forms.Cursors.Default;
 				// The Phoenix form is opened only after the main form is shown and the cursor is
 				// reset.
 				if ((__main_chkmission.Checked.ToString(cul).ToLower(cul)).ToLower(cul) == "true") {
@@ -102,7 +102,7 @@ namespace Telnorel {
 				if (! CEnhancedObject.htShemotAzamim.Contains(__main_lv1)) {
 					CEnhancedObject.htShemotAzamim.Add(__main_lv1,(object) "__main_lv1");
 				}
-				__main_lv1.FullRowSelect=bool.Parse("true".ToLower(cul));
+				__main_lv1.FullRowSelect=true;
 				__main_lv1.FontColor=System.Drawing.Color.FromArgb(-1);
 				__main_lv1.FontSize=8;
 				__main_lv1.SetRowColor(System.Drawing.Color.FromArgb((int)( System.Drawing.Color.FromArgb(0,0,0).ToArgb())),System.Drawing.Color.FromArgb((int)( System.Drawing.Color.FromArgb(80,0,0).ToArgb())));
@@ -183,7 +183,7 @@ namespace Telnorel {
 					var__main_cityweather=localVars[0];
 					if (err__main_downloadpasadena==1) {
 						err__main_downloadpasadena=0;
-						System.Windows.Forms.Cursor.Current=(bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default);
+						System.Windows.Forms.Cursor.Current=System.Windows.Forms.Cursors.Default;
 						System.Windows.Forms.MessageBox.Show("Device is offline or service is currently not available."," Kasei",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Information,System.Windows.Forms.MessageBoxDefaultButton.Button1);
 						return "";
 					}
@@ -191,7 +191,7 @@ namespace Telnorel {
 				// err is set only here, so an exception thrown above this line goes to ShowError
 				// rather than to the retry path.
 				err=1;
-				System.Windows.Forms.Cursor.Current=(bool.Parse("true".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default);
+				System.Windows.Forms.Cursor.Current=System.Windows.Forms.Cursors.WaitCursor;
 				// Lets the wait cursor paint before the blocking request starts.
 				System.Windows.Forms.Application.DoEvents();
 				htControls.Remove("__main_request");
@@ -251,7 +251,7 @@ namespace Telnorel {
 				var__main_windy=(var__main_windy.Replace(":0",""));
 				__main_lstwea.Items.Add(" Visibility:" + var__main_windy);
 				__main_lstwea.Items.Add(" Sky Conditions:" + __main_getsection(var__main_cityweather,"<SkyConditions>","</SkyConditions>"));
-				System.Windows.Forms.Cursor.Current=(bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default);
+				System.Windows.Forms.Cursor.Current=System.Windows.Forms.Cursors.Default;
 				ret="";
 			}
 			catch (Exception e){
@@ -278,7 +278,7 @@ namespace Telnorel {
 			try {
 				// The marker is column 3 of the row picked in cmbmark. It is passed as the
 				// command-line argument to marsmap.exe.
-				if ((bool.Parse((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir + "\\marsmap.exe")).ToString(cul).ToLower(cul).ToLower(cul)))) ) {
+				if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir + "\\marsmap.exe"))) {
 					var__main_marker = ((string[,])var__main_site)[__main_cmbmark.SelectedIndex,3];
 					Other.Shell(b4pdir + "\\marsmap.exe",var__main_marker == null ? "" : var__main_marker);
 				}
@@ -320,8 +320,8 @@ namespace Telnorel {
 					__main_imgphx.MyBitmap = Other.GetBitmapFromString("phxvga.jpg");
 				}
 				__main_frmphoenix.show();
-				__main_timerphxdata.Enabled=bool.Parse("true".ToLower(cul));
-				__main_timerphoenix.Enabled=bool.Parse("true".ToLower(cul));
+				__main_timerphxdata.Enabled=true;
+				__main_timerphoenix.Enabled=true;
 				__main_timerphxdata_tick();
 				__main_timerphoenix_tick();
 				return "";
@@ -344,7 +344,7 @@ namespace Telnorel {
 					System.Windows.Forms.MessageBox.Show("Please select a different viewing site or target."," Kasei",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Information,System.Windows.Forms.MessageBoxDefaultButton.Button1);
 					ret="";
 				}else {
-					if ((__main_chkephem.Checked.ToString(cul).ToLower(cul).ToLower(cul)) == "true") {
+					if (__main_chkephem.Checked) {
 						// 36000000000 ticks is one hour. The zone and daylight-saving hours are
 						// subtracted to turn local time into UT.
 						var__main_startdate=((Convert.ToDouble(__main_dtpick.Value) - ((var__main_zt == "" ? 0 : double.Parse(var__main_zt,cul)) + (var__main_dst == "" ? 0 : double.Parse(var__main_dst,cul))) * 36000000000)).ToString(cul);

@@ -44,10 +44,10 @@ return "";
 	}
 	private string __main_mnumoons_click ()  {
 try {
-__main_timer1.Enabled = Convert.ToBoolean(("false").ToLower(cul));
+__main_timer1.Enabled = false;
 // The moons timer runs only while chkephem is unchecked. The main timer is paused while the moons
 // form is open.
-__main_timermoons.Enabled = Convert.ToBoolean(((__main_chkephem.Checked).ToString(cul).ToLower(cul).ToLower(cul) != (("true"))).ToString(cul).ToLower(cul).ToLower(cul));
+__main_timermoons.Enabled = !__main_chkephem.Checked;
 var__main_owlt = "false";
 __main_mnumoonowlt_click();
 __main_frmmoons.show();
@@ -168,9 +168,9 @@ try {
 // "1.5" gives a top of 30 and a height of 375.
 __main_lv1.Top = (int)((20) * (String.IsNullOrEmpty(var__main_fg) ? 0 : Convert.ToDouble(var__main_fg, cul)));
 __main_lv1.Height = (int)((250) * (String.IsNullOrEmpty(var__main_fg) ? 0 : Convert.ToDouble(var__main_fg, cul)));
-__main_imgrot.Visible = Convert.ToBoolean(("false").ToLower(cul));
-__main_mnucollapse.Enabled = Convert.ToBoolean(("true").ToLower(cul));
-__main_mnuexpand.Enabled = Convert.ToBoolean(("false").ToLower(cul));
+__main_imgrot.Visible = false;
+__main_mnucollapse.Enabled = true;
+__main_mnuexpand.Enabled = false;
 }
 catch (Exception ex) {
 	ShowError(ex, "__main_mnuexpand_click");
@@ -216,8 +216,8 @@ return "";
 try {
 // Hands the clock back to timer1 and ticks it once, so the display refreshes at once rather than
 // after the next interval.
-__main_timermoons.Enabled = Convert.ToBoolean(("false").ToLower(cul));
-__main_timer1.Enabled = Convert.ToBoolean(("true").ToLower(cul));
+__main_timermoons.Enabled = false;
+__main_timer1.Enabled = true;
 __main_timer1_tick();
 }
 catch (Exception ex) {

@@ -140,8 +140,8 @@ namespace Telnorel
 		string __main_frmephem_close()
 		{
 			try {
-				__main_timerephem.Enabled = bool.Parse("false".ToLower(Telnorel.b4p.cul));
-				__main_timer1.Enabled = bool.Parse("true".ToLower(Telnorel.b4p.cul));
+				__main_timerephem.Enabled = false;
+				__main_timer1.Enabled = true;
 				__main_timer1_tick();
 				return "";
 			} catch (Exception a) {

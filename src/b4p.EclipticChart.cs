@@ -324,7 +324,7 @@ return (ret);            }
 				// A ticked ephemeris box means the picked date is used. Otherwise the current time
 				// is used, passed in as ticks. Either way, the Julian date must be set before the
 				// Sun and Mars positions below.
-				if (__main_chkephem.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+				if (__main_chkephem.Checked) {
 		__main_juliandate(__main_dtpick.Value.ToString(cul));
 	}else{
 		__main_juliandate(System.DateTime.Now.Ticks.ToString(cul));
@@ -548,12 +548,12 @@ return "";
 				__main_frmmissions.show();
 		// DoEvents lets the missions form paint before the timer ticks fill it.
 		System.Windows.Forms.Application.DoEvents();
-	__main_timermission.Enabled = bool.Parse("true".ToLower(cul));
+	__main_timermission.Enabled = true;
 	// Each timer is enabled and then ticked by hand, so the data shows at once instead of after
 	// the first interval.
 	__main_timermission_tick();
 	
-	__main_timeravail.Enabled = bool.Parse("true".ToLower(cul));
+	__main_timeravail.Enabled = true;
 	__main_timeravail_tick();
 	
 return "";

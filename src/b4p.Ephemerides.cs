@@ -40,8 +40,8 @@ namespace Telnorel
 			__main_lv1.Clear();
 			// Column widths are 130 and 99 times var__main_fg. An empty var__main_fg parses as 0,
 			// which gives zero-width columns.
-			__main_lv1.AddColumn("Parameter", (int)((double.Parse(var__main_fg==""?"0":var__main_fg,cul))*(130.000000)), 0, bool.Parse(("False".ToLower(cul))));
-			__main_lv1.AddColumn("Value", (int)((double.Parse(var__main_fg==""?"0":var__main_fg,cul))*(99.000000)), 1, bool.Parse(("False".ToLower(cul))));
+			__main_lv1.AddColumn("Parameter", (int)((double.Parse(var__main_fg==""?"0":var__main_fg,cul))*(130.000000)), 0, false);
+			__main_lv1.AddColumn("Value", (int)((double.Parse(var__main_fg==""?"0":var__main_fg,cul))*(99.000000)), 1, false);
 			((string[])var__main_data)[0] = (("Local Date"));
 			((string[])var__main_data)[1] = ((new System.DateTime((long)double.Parse(var__main_x==""?"0":var__main_x,cul))).ToString(dateFormat,cul));
 			// Each row writes into the one shared var__main_data array. Both slots are set before

@@ -294,9 +294,9 @@ namespace Telnorel
 				} // if
 				
 				// The Mars map-style menus are enabled only while the Mars view is shown.
-				__main_mnumapsurface.Enabled = bool.Parse(System.String.Concat( (var__main_earthmap.ToLower(cul))!=("true")).ToLower(cul).ToLower(cul));
-				__main_mnumaptopocol.Enabled = bool.Parse(System.String.Concat( (var__main_earthmap.ToLower(cul))!=("true")).ToLower(cul).ToLower(cul));                            
-				__main_mnumaptopogray.Enabled = bool.Parse(System.String.Concat( (var__main_earthmap.ToLower(cul))!=("true")).ToLower(cul).ToLower(cul));
+				__main_mnumapsurface.Enabled = var__main_earthmap.ToLower(cul) != "true";
+				__main_mnumaptopocol.Enabled = var__main_earthmap.ToLower(cul) != "true";                            
+				__main_mnumaptopogray.Enabled = var__main_earthmap.ToLower(cul) != "true";
 				var__main_fn__main_mnuearthview_click = "";
 
 			}

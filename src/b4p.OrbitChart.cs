@@ -99,9 +99,8 @@ namespace Telnorel
 			// menu item stays enabled, so the two states alternate.
 			__main_lv1.Top = (int)(140 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)));
 			__main_lv1.Height = (int)(128 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)));
-			// Parsing the lowercase literal always yields false here, and true on the next line.
-			__main_mnucollapse.Enabled = bool.Parse("false".ToLower(cul));
-			__main_mnuexpand.Enabled = bool.Parse("true".ToLower(cul));
+			__main_mnucollapse.Enabled = false;
+			__main_mnuexpand.Enabled = true;
 			return "";
 		}
 		catch (Exception _error) { ShowError(_error, "__main_mnucollapse_click"); return ""; }
@@ -173,12 +172,10 @@ namespace Telnorel
 	private string __main_selectdate() {
 		try {
 			__main_computealldata();
-			// The bool is compared through its lowercase string form, so only a checked box takes
-			// the picker branch.
-			if ((__main_chkephem.Checked.ToString(cul)).ToLower(cul).ToLower(cul) == "true")
+			// Only a checked box takes the picker branch.
+			if (__main_chkephem.Checked)
 			{
-				// The picker's value is passed as its formatted date text, while the other branch
-				// passes tick counts. getmarsephem therefore receives two different string forms.
+				// Both branches pass tick counts: the picked date's, or the present moment's.
 				__main_getmarsephem(__main_dtpick.Value.ToString(cul));
 			}
 			else

@@ -65,7 +65,7 @@ namespace Telnorel
 		private string __main_imgrot_click () {
 			try
 			{
-				__main_imgrot.Visible = bool.Parse("false");
+				__main_imgrot.Visible = false;
 				return "";
 			}
 			catch (System.Exception exc)
@@ -150,7 +150,7 @@ namespace Telnorel
 				// The ephemeris timer runs only while the checkbox is unchecked, and the main
 				// timer is stopped.
 				__main_timerephem.Enabled = !(__main_chkephem.Checked == true);
-				__main_timer1.Enabled = bool.Parse("false");
+				__main_timer1.Enabled = false;
 				// Forced to "false" before __main_mnuowlt_click, which reads this flag.
 				var__main_owlt = "false";
 				__main_mnuowlt_click();

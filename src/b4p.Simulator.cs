@@ -100,7 +100,7 @@ private String __main_frmephem_mousedown(String var__main_x, String var__main_y)
 		value = ((Convert.ToDouble((var__main_x=="" ? 0 : Convert.ToDouble(var__main_x, cul)),cul)) - ((Convert.ToDouble(__main_imgrot.Width,cul)) / 2.0));
 		__main_imgrot.Left = (int)value;
 		__main_imgrot.MyBitmap =Other.GetBitmapFromString(__main_ilrotation[Convert.ToInt32(Math.Floor((Convert.ToDouble(((var__main_cm=="" ? 0 : Convert.ToDouble(var__main_cm, cul)) * (var__main_rad=="" ? 0 : Convert.ToDouble(var__main_rad, cul)) / 15.0),cul))),cul)]);
-		__main_imgrot.Visible = Convert.ToBoolean("true".ToLower(cul));
+		__main_imgrot.Visible = true;
 		return "";
 		}
 	catch(Exception ex)
@@ -177,7 +177,7 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 			if(err__main_getsimimage == 1)
 				{
 				err__main_getsimimage = 0;
-				Cursor.Current = ((Convert.ToBoolean(("false".ToLower(cul)),cul)) ? Cursors.WaitCursor : Cursors.Default);
+				Cursor.Current = Cursors.Default;
 				MessageBox.Show("Device is offline.", " Kasei", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 				return "";
 				};
@@ -192,7 +192,7 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 		// errIndex is raised as each stage starts, so the catch can tell which stage failed. While
 		// it is still 0, the error goes to ShowError and there is no retry.
 		errIndex = 1;
-		Cursor.Current = ((Convert.ToBoolean(("true".ToLower(cul)),cul)) ? Cursors.WaitCursor : Cursors.Default);
+		Cursor.Current = Cursors.WaitCursor;
 		htControls.Remove("__main_response");
 		__main_response = new HTTP.WebResponse();
 		htControls.Add("__main_response", __main_response);
@@ -211,7 +211,7 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 		__main_request.TimeOut = 240000;
 		__main_response.Value = __main_request.GetResponse();
 		htControls.Remove("__main_reader");
-		__main_reader = new BinaryFile.BinaryFile(__main_response.GetStream(),Convert.ToBoolean(("true".ToLower(cul)),cul));
+		__main_reader = new BinaryFile.BinaryFile(__main_response.GetStream(),true);
 		htControls.Add("__main_reader", __main_reader);
 		if(!CEnhancedObject.htShemotAzamim.Contains(__main_reader))
 			{
@@ -221,7 +221,7 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 		// Create empties an older file, so none of its bytes stay after the new data.
 		htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir,var__main_f),FileMode.Create,FileAccess.ReadWrite));
 		htControls.Remove("__main_writer");
-		__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"]),Convert.ToBoolean(("false".ToLower(cul)),cul));
+		__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"]),false);
 		htControls.Add("__main_writer", __main_writer);
 		if(!CEnhancedObject.htShemotAzamim.Contains(__main_writer))
 			{
@@ -247,7 +247,7 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 			};
 		__main_response.Close();
 		__main_imgsim.MyBitmap = Other.GetBitmapFromString(var__main_f);
-		Cursor.Current = ((Convert.ToBoolean(("false".ToLower(cul)),cul)) ? Cursors.WaitCursor : Cursors.Default);
+		Cursor.Current = Cursors.Default;
 		res = "";
 		}
 	catch(Exception ex)

@@ -552,7 +552,7 @@ namespace Telnorel
 			try{
 				// The checked state is turned into the flag "1" or "0" before the refresh runs, so
 				// the recalculation sees the new value.
-				if(__main_chkdst.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if(__main_chkdst.Checked)
 					var__main_dst = "1";
 				else
 					var__main_dst = "0";
