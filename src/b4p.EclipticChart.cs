@@ -26,7 +26,7 @@ namespace Telnorel
 				 // adding pi, and the result goes through __main_pai. The declination sign is
 				 // flipped on the next line. This must happen before any pixel values are derived
 				 // below.
-				 var__main_raz = __main_pai(((var__main_raz == "" ? 0 : double.Parse(var__main_raz,cul)) + 3.14159265358979).ToString(cul));
+				 var__main_raz = __main_pai(((var__main_raz == "" ? 0 : double.Parse(var__main_raz,cul)) + (var__main_pi == "" ? 0 : double.Parse(var__main_pi,cul))).ToString(cul));
 				 var__main_dez = (0-(var__main_dez == "" ? 0 : double.Parse(var__main_dez,cul))).ToString(cul);
 				 }
 				 
@@ -85,7 +85,7 @@ namespace Telnorel
             // normalised by __main_pai. The labels then swap which variable they use: var__main_ph
             // becomes "Elong" here and "Phase" in the Mars view, with var__main_el the other way
             // round.
-            __main_frmecliptic.drawString(__main_frmecliptic.graphics,"Ecliptic: " + System.Math.Round(double.Parse(__main_pai(((var__main_l_sun == "" ? 0 : double.Parse(var__main_l_sun,cul)) + 3.14159265358979).ToString(cul)),cul) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad,cul)),1).ToString(cul) + '°'.ToString(cul),8,(int)(3 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),(int)(225 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),(int)(100 * 4 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),(int)(100 * 4 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),Color.FromArgb(-1));
+            __main_frmecliptic.drawString(__main_frmecliptic.graphics,"Ecliptic: " + System.Math.Round(double.Parse(__main_pai(((var__main_l_sun == "" ? 0 : double.Parse(var__main_l_sun,cul)) + (var__main_pi == "" ? 0 : double.Parse(var__main_pi,cul))).ToString(cul)),cul) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad,cul)),1).ToString(cul) + '°'.ToString(cul),8,(int)(3 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),(int)(225 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),(int)(100 * 4 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),(int)(100 * 4 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),Color.FromArgb(-1));
             
             __main_frmecliptic.drawString(__main_frmecliptic.graphics,"Elong: " + System.Math.Round((var__main_ph == "" ? 0 : double.Parse(var__main_ph,cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad,cul)),1).ToString(cul) + '°'.ToString(cul),8,(int)(80 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),(int)(225 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),(int)(100 * 4 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),(int)(100 * 4 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))),Color.FromArgb(-1));
             }else{ 

@@ -188,7 +188,7 @@ namespace Telnorel
                         e = System.Convert.ToString((164.931) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
                         g = System.Convert.ToString((1128.8444155) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
                         p = System.Convert.ToString((92.474) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        c = "9377.2";
+                        c = var__main_p_d;
                         m = "0.0151";
                         test = true;
                     }
@@ -198,7 +198,7 @@ namespace Telnorel
                         e = System.Convert.ToString((339.6) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
                         g = System.Convert.ToString((285.1618919) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
                         p = System.Convert.ToString((296.23) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        c = "23463.2";
+                        c = var__main_d_d;
                         m = "0.0002";
                         test = true;
                     }
