@@ -11,8 +11,6 @@ using Telnorel.EnhancedControls;
 namespace Telnorel {
 public partial class b4p {
 	
-	#region Function Implementations. 
-	#region Event Handlers. 
 	private string __main_mnutoday_click ()  {
 try {
 __main_reg.RootKey(0x80000001u);
@@ -266,7 +264,5 @@ catch (Exception ex) {
 return "";
 	
 	}
-#endregion
-#endregion
 }
 }

@@ -175,7 +175,7 @@ namespace Telnorel {
 			// with that colour, AddEvents, then registration. The fill comes after BackColor so
 			// the form's drawing surface starts in the form's own colour.
 			__main_frmpasadena= new CEnhancedForm(this);
-			__main_frmpasadena.name="__main_frmpasadena"; //@formname
+			__main_frmpasadena.name="__main_frmpasadena";
 			__main_frmpasadena.Text="Kasei";
 			__main_frmpasadena.BackColor=Color.FromArgb(-2302756);
 			// The drawing surface is painted separately from BackColor; change both together or
@@ -262,8 +262,8 @@ namespace Telnorel {
 			htControls.Add("__main_imgnasapublic",__main_imgnasapublic);
 			// For the list box, the control is added and registered first and AddEvents is called
 			// afterwards. This is the reverse of the image buttons.
-			__main_lstwea= new CEnhancedListBox(this); //@lstwea
-			__main_lstwea.name="__main_lstwea"; //@listboxname
+			__main_lstwea= new CEnhancedListBox(this);
+			__main_lstwea.name="__main_lstwea";
 			__main_lstwea.Left=0;
 			__main_lstwea.Top=20;
 			__main_lstwea.Width=240;
@@ -297,7 +297,7 @@ namespace Telnorel {
 			__main_frmpasadena.Controls.Add( __main_imagebutton43);
 			htControls.Add("__main_imagebutton43",__main_imagebutton43);
 			__main_frmweather= new CEnhancedForm(this);
-			__main_frmweather.name="__main_frmweather"; //@formname
+			__main_frmweather.name="__main_frmweather";
 			__main_frmweather.Text="Kasei";
 			__main_frmweather.BackColor=Color.FromArgb(-2302756);
 			__main_frmweather.graphics.FillRectangle(new SolidBrush(__main_frmweather.BackColor),0,0,__main_frmweather.Width,__main_frmweather.Height);
@@ -333,7 +333,7 @@ namespace Telnorel {
 			__main_mnuweatherclose.AddEvents();
 			htControls.Add("__main_mnuweatherclose",__main_mnuweatherclose);
 			__main_frmorbit= new CEnhancedForm(this);
-			__main_frmorbit.name="__main_frmorbit"; //@formname
+			__main_frmorbit.name="__main_frmorbit";
 			__main_frmorbit.Text="Kasei";
 			// Color.FromArgb(-16777216) is opaque black.
 			__main_frmorbit.BackColor=Color.FromArgb(-16777216);
@@ -359,14 +359,14 @@ namespace Telnorel {
 			__main_frmorbit.Controls.Add( __main_imgbuttmonitor);
 			htControls.Add("__main_imgbuttmonitor",__main_imgbuttmonitor);
 			__main_frmabout= new CEnhancedForm(this);
-			__main_frmabout.name="__main_frmabout"; //@formname
+			__main_frmabout.name="__main_frmabout";
 			__main_frmabout.Text="Kasei";
 			__main_frmabout.BackColor=Color.FromArgb(-4144960);
 			__main_frmabout.graphics.FillRectangle(new SolidBrush(__main_frmabout.BackColor),0,0,__main_frmabout.Width,__main_frmabout.Height);
 			__main_frmabout.AddEvents();
 			htControls.Add("__main_frmabout",__main_frmabout);
 			// The About text box starts at x=70 and is 170 wide, ending at 240, the screen edge.
-			__main_lababout= new CEnhancedLabel(this); //@lababout
+			__main_lababout= new CEnhancedLabel(this);
 			__main_lababout.name="__main_lababout";
 			__main_lababout.Left=70;
 			__main_lababout.Top=40;
@@ -407,7 +407,7 @@ namespace Telnorel {
 			__main_mnuclose.AddEvents();
 			htControls.Add("__main_mnuclose",__main_mnuclose);
 			__main_frmfacts= new CEnhancedForm(this);
-			__main_frmfacts.name="__main_frmfacts"; //@formname
+			__main_frmfacts.name="__main_frmfacts";
 			__main_frmfacts.Text="Kasei";
 			__main_frmfacts.BackColor=Color.FromArgb(-16777216);
 			__main_frmfacts.graphics.FillRectangle(new SolidBrush(__main_frmfacts.BackColor),0,0,__main_frmfacts.Width,__main_frmfacts.Height);
@@ -487,8 +487,8 @@ namespace Telnorel {
 			htControls.Add("__main_imgfactsmars",__main_imgfactsmars);
 			// The facts text starts at y=120 and is 130 high, so it ends at 250. The row of
 			// buttons at 248 overlaps its last 2 pixels.
-			__main_txtfacts= new CEnhancedTextBox(this); //@txtfacts
-			__main_txtfacts.name="__main_txtfacts"; //@textboxname
+			__main_txtfacts= new CEnhancedTextBox(this);
+			__main_txtfacts.name="__main_txtfacts";
 			__main_txtfacts.Left=0;
 			__main_txtfacts.Top=120;
 			__main_txtfacts.Width=240;
@@ -506,10 +506,10 @@ namespace Telnorel {
 			htControls.Add("__main_txtfacts",__main_txtfacts);
 			// Image lists are plain ArrayLists and are read by 0-based index: 0 is terr_sizes, 1
 			// is phobos, 2 is deimos. Reordering these changes which picture each index shows.
-			__main_ilfacts=new ArrayList();  //@ilfacts
-			__main_ilfacts.Add(this.Other.GetBitmapFromResource("b4p.embed\\terr_sizes.jpg")); //@imagelist_member1
-			__main_ilfacts.Add(this.Other.GetBitmapFromResource("b4p.embed\\phobos.jpg")); //@imagelist_member2
-			__main_ilfacts.Add(this.Other.GetBitmapFromResource("b4p.embed\\deimos.jpg")); //@imagelist_member3
+			__main_ilfacts=new ArrayList();
+			__main_ilfacts.Add(this.Other.GetBitmapFromResource("b4p.embed\\terr_sizes.jpg"));
+			__main_ilfacts.Add(this.Other.GetBitmapFromResource("b4p.embed\\phobos.jpg"));
+			__main_ilfacts.Add(this.Other.GetBitmapFromResource("b4p.embed\\deimos.jpg"));
 			htControls.Add("__main_ilfacts",__main_ilfacts);
 			// Expand and Collapse are two separate menu items on the facts form; both start
 			// enabled.
@@ -530,13 +530,13 @@ namespace Telnorel {
 			__main_mnufactscollapse.AddEvents();
 			htControls.Add("__main_mnufactscollapse",__main_mnufactscollapse);
 			__main_frmsettings= new CEnhancedForm(this);
-			__main_frmsettings.name="__main_frmsettings"; //@formname
+			__main_frmsettings.name="__main_frmsettings";
 			__main_frmsettings.Text="Kasei";
 			__main_frmsettings.BackColor=Color.FromArgb(-9735301);
 			__main_frmsettings.graphics.FillRectangle(new SolidBrush(__main_frmsettings.BackColor),0,0,__main_frmsettings.Width,__main_frmsettings.Height);
 			__main_frmsettings.AddEvents();
 			htControls.Add("__main_frmsettings",__main_frmsettings);
-			__main_chkbkg= new CEnhancedCheckBox(this); //@chkbkg
+			__main_chkbkg= new CEnhancedCheckBox(this);
 			__main_chkbkg.name="__main_chkbkg";
 			__main_chkbkg.Left=135;
 			__main_chkbkg.Top=140;
@@ -553,7 +553,7 @@ namespace Telnorel {
 			__main_chkbkg.AddEvents();
 			__main_frmsettings.Controls.Add( __main_chkbkg );
 			htControls.Add("__main_chkbkg",__main_chkbkg);
-			__main_chktray= new CEnhancedCheckBox(this); //@chktray
+			__main_chktray= new CEnhancedCheckBox(this);
 			__main_chktray.name="__main_chktray";
 			__main_chktray.Left=20;
 			__main_chktray.Top=140;
@@ -569,7 +569,7 @@ namespace Telnorel {
 			__main_chktray.AddEvents();
 			__main_frmsettings.Controls.Add( __main_chktray );
 			htControls.Add("__main_chktray",__main_chktray);
-			__main_chkmission= new CEnhancedCheckBox(this); //@chkmission
+			__main_chkmission= new CEnhancedCheckBox(this);
 			__main_chkmission.name="__main_chkmission";
 			__main_chkmission.Left=20;
 			__main_chkmission.Top=160;
@@ -586,8 +586,8 @@ namespace Telnorel {
 			__main_chkmission.AddEvents();
 			__main_frmsettings.Controls.Add( __main_chkmission );
 			htControls.Add("__main_chkmission",__main_chkmission);
-			__main_txtzt= new CEnhancedTextBox(this); //@txtzt
-			__main_txtzt.name="__main_txtzt"; //@textboxname
+			__main_txtzt= new CEnhancedTextBox(this);
+			__main_txtzt.name="__main_txtzt";
 			__main_txtzt.Left=145;
 			__main_txtzt.Top=110;
 			__main_txtzt.Width=45;
@@ -604,7 +604,7 @@ namespace Telnorel {
 			__main_txtzt.AddEvents();
 			__main_frmsettings.Controls.Add( __main_txtzt );
 			htControls.Add("__main_txtzt",__main_txtzt);
-			__main_buttrefresh= new CEnhancedButton(this); //@buttrefresh
+			__main_buttrefresh= new CEnhancedButton(this);
 			__main_buttrefresh.name="__main_buttrefresh";
 			__main_buttrefresh.Left=160;
 			__main_buttrefresh.Top=235;
@@ -619,7 +619,7 @@ namespace Telnorel {
 			__main_buttrefresh.AddEvents();
 			__main_frmsettings.Controls.Add( __main_buttrefresh );
 			htControls.Add("__main_buttrefresh",__main_buttrefresh);
-			__main_labearthset= new CEnhancedLabel(this); //@labearthset
+			__main_labearthset= new CEnhancedLabel(this);
 			__main_labearthset.name="__main_labearthset";
 			__main_labearthset.Left=60;
 			__main_labearthset.Top=225;
@@ -669,7 +669,7 @@ namespace Telnorel {
 			__main_imgmars.AddEvents();
 			__main_frmsettings.Controls.Add( __main_imgmars);
 			htControls.Add("__main_imgmars",__main_imgmars);
-			__main_labmarsset= new CEnhancedLabel(this); //@labmarsset
+			__main_labmarsset= new CEnhancedLabel(this);
 			__main_labmarsset.name="__main_labmarsset";
 			__main_labmarsset.Left=60;
 			__main_labmarsset.Top=190;
@@ -701,7 +701,7 @@ namespace Telnorel {
 			__main_imagebutton1.AddEvents();
 			__main_frmsettings.Controls.Add( __main_imagebutton1);
 			htControls.Add("__main_imagebutton1",__main_imagebutton1);
-			__main_label9= new CEnhancedLabel(this); //@label9
+			__main_label9= new CEnhancedLabel(this);
 			__main_label9.name="__main_label9";
 			__main_label9.Left=80;
 			__main_label9.Top=112;
@@ -715,7 +715,7 @@ namespace Telnorel {
 			__main_label9.Font=new Font(__main_label9.Font.Name,9,__main_label9.Font.Style);
 			__main_frmsettings.Controls.Add( __main_label9 );
 			htControls.Add("__main_label9",__main_label9);
-			__main_buttnow= new CEnhancedButton(this); //@buttnow
+			__main_buttnow= new CEnhancedButton(this);
 			__main_buttnow.name="__main_buttnow";
 			__main_buttnow.Left=180;
 			__main_buttnow.Top=65;
@@ -730,7 +730,7 @@ namespace Telnorel {
 			__main_buttnow.AddEvents();
 			__main_frmsettings.Controls.Add( __main_buttnow );
 			htControls.Add("__main_buttnow",__main_buttnow);
-			__main_chkephem= new CEnhancedCheckBox(this); //@chkephem
+			__main_chkephem= new CEnhancedCheckBox(this);
 			__main_chkephem.name="__main_chkephem";
 			__main_chkephem.Left=20;
 			__main_chkephem.Top=88;
@@ -747,7 +747,7 @@ namespace Telnorel {
 			__main_frmsettings.Controls.Add( __main_chkephem );
 			htControls.Add("__main_chkephem",__main_chkephem);
 			// This "?" button sits beside the zone box, at x=195, just after the box (145+45=190).
-			__main_buttgetzt= new CEnhancedButton(this); //@buttgetzt
+			__main_buttgetzt= new CEnhancedButton(this);
 			__main_buttgetzt.name="__main_buttgetzt";
 			__main_buttgetzt.Left=195;
 			__main_buttgetzt.Top=110;
@@ -762,7 +762,7 @@ namespace Telnorel {
 			__main_buttgetzt.AddEvents();
 			__main_frmsettings.Controls.Add( __main_buttgetzt );
 			htControls.Add("__main_buttgetzt",__main_buttgetzt);
-			__main_chkdst= new CEnhancedCheckBox(this); //@chkdst
+			__main_chkdst= new CEnhancedCheckBox(this);
 			__main_chkdst.name="__main_chkdst";
 			__main_chkdst.Left=20;
 			__main_chkdst.Top=110;
@@ -781,7 +781,7 @@ namespace Telnorel {
 			// The combo items are read by their position; the landmark and landing-site names are
 			// in a fixed order, starting at index 0 with Airy Crater. Inserting or reordering
 			// items moves every index after it.
-			__main_cmbmark= new CEnhancedCombo(this); //@cmbmark
+			__main_cmbmark= new CEnhancedCombo(this);
 			__main_cmbmark.name="__main_cmbmark";
 			__main_cmbmark.Left=20;
 			__main_cmbmark.Top=40;
@@ -820,7 +820,7 @@ namespace Telnorel {
 			// AddEvents runs after all the items are added and the control is registered, as with
 			// the other combos.
 			__main_cmbmark.AddEvents();
-			__main_label1= new CEnhancedLabel(this); //@label1
+			__main_label1= new CEnhancedLabel(this);
 			__main_label1.name="__main_label1";
 			__main_label1.Left=20;
 			__main_label1.Top=23;
@@ -843,7 +843,7 @@ namespace Telnorel {
 			__main_mnudone.AddEvents();
 			htControls.Add("__main_mnudone",__main_mnudone);
 			__main_frmmoons= new CEnhancedForm(this);
-			__main_frmmoons.name="__main_frmmoons"; //@formname
+			__main_frmmoons.name="__main_frmmoons";
 			__main_frmmoons.Text="Kasei";
 			__main_frmmoons.BackColor=Color.FromArgb(-16777216);
 			__main_frmmoons.graphics.FillRectangle(new SolidBrush(__main_frmmoons.BackColor),0,0,__main_frmmoons.Width,__main_frmmoons.Height);
@@ -885,7 +885,7 @@ namespace Telnorel {
 			__main_imagebutton62.AddEvents();
 			__main_frmmoons.Controls.Add( __main_imagebutton62);
 			htControls.Add("__main_imagebutton62",__main_imagebutton62);
-			__main_laborbits= new CEnhancedLabel(this); //@laborbits
+			__main_laborbits= new CEnhancedLabel(this);
 			__main_laborbits.name="__main_laborbits";
 			__main_laborbits.Left=5;
 			__main_laborbits.Top=20;
@@ -944,7 +944,7 @@ namespace Telnorel {
 			__main_mnumoonowlt.AddEvents();
 			htControls.Add("__main_mnumoonowlt",__main_mnumoonowlt);
 			__main_frmsim= new CEnhancedForm(this);
-			__main_frmsim.name="__main_frmsim"; //@formname
+			__main_frmsim.name="__main_frmsim";
 			__main_frmsim.Text="Kasei";
 			__main_frmsim.BackColor=Color.FromArgb(-2302756);
 			__main_frmsim.graphics.FillRectangle(new SolidBrush(__main_frmsim.BackColor),0,0,__main_frmsim.Width,__main_frmsim.Height);
@@ -952,7 +952,7 @@ namespace Telnorel {
 			htControls.Add("__main_frmsim",__main_frmsim);
 			// The ">" button sits between the two 110-wide combos (0–110 and 130–240) at x=110,
 			// width 20. It starts disabled.
-			__main_button8= new CEnhancedButton(this); //@button8
+			__main_button8= new CEnhancedButton(this);
 			__main_button8.name="__main_button8";
 			__main_button8.Left=110;
 			__main_button8.Top=248;
@@ -969,7 +969,7 @@ namespace Telnorel {
 			htControls.Add("__main_button8",__main_button8);
 			// cmbto and cmbfrom list the same six bodies in the same order, so the same index
 			// means the same body in both. Keep the two lists in step.
-			__main_cmbto= new CEnhancedCombo(this); //@cmbto
+			__main_cmbto= new CEnhancedCombo(this);
 			__main_cmbto.name="__main_cmbto";
 			__main_cmbto.Left=130;
 			__main_cmbto.Top=248;
@@ -990,7 +990,7 @@ namespace Telnorel {
 			__main_frmsim.Controls.Add( __main_cmbto );
 			htControls.Add("__main_cmbto",__main_cmbto);
 			__main_cmbto.AddEvents();
-			__main_cmbfrom= new CEnhancedCombo(this); //@cmbfrom
+			__main_cmbfrom= new CEnhancedCombo(this);
 			__main_cmbfrom.name="__main_cmbfrom";
 			__main_cmbfrom.Left=0;
 			__main_cmbfrom.Top=248;
@@ -1057,7 +1057,7 @@ namespace Telnorel {
 			__main_mnugo.AddEvents();
 			htControls.Add("__main_mnugo",__main_mnugo);
 			__main_frmmissionclock= new CEnhancedForm(this);
-			__main_frmmissionclock.name="__main_frmmissionclock"; //@formname
+			__main_frmmissionclock.name="__main_frmmissionclock";
 			__main_frmmissionclock.Text="Kasei";
 			__main_frmmissionclock.BackColor=Color.FromArgb(-2302756);
 			__main_frmmissionclock.graphics.FillRectangle(new SolidBrush(__main_frmmissionclock.BackColor),0,0,__main_frmmissionclock.Width,__main_frmmissionclock.Height);
@@ -1125,13 +1125,13 @@ namespace Telnorel {
 			__main_mnuflashminimize.AddEvents();
 			htControls.Add("__main_mnuflashminimize",__main_mnuflashminimize);
 			__main_frmmissions= new CEnhancedForm(this);
-			__main_frmmissions.name="__main_frmmissions"; //@formname
+			__main_frmmissions.name="__main_frmmissions";
 			__main_frmmissions.Text="Kasei";
 			__main_frmmissions.BackColor=Color.FromArgb(-16777216);
 			__main_frmmissions.graphics.FillRectangle(new SolidBrush(__main_frmmissions.BackColor),0,0,__main_frmmissions.Width,__main_frmmissions.Height);
 			__main_frmmissions.AddEvents();
 			htControls.Add("__main_frmmissions",__main_frmmissions);
-			__main_buttzonemer= new CEnhancedButton(this); //@buttzonemer
+			__main_buttzonemer= new CEnhancedButton(this);
 			__main_buttzonemer.name="__main_buttzonemer";
 			__main_buttzonemer.Left=180;
 			__main_buttzonemer.Top=235;
@@ -1326,13 +1326,13 @@ namespace Telnorel {
 			__main_mnumissionminimize.AddEvents();
 			htControls.Add("__main_mnumissionminimize",__main_mnumissionminimize);
 			__main_frmphoenix= new CEnhancedForm(this);
-			__main_frmphoenix.name="__main_frmphoenix"; //@formname
+			__main_frmphoenix.name="__main_frmphoenix";
 			__main_frmphoenix.Text="Kasei";
 			__main_frmphoenix.BackColor=Color.FromArgb(-16777216);
 			__main_frmphoenix.graphics.FillRectangle(new SolidBrush(__main_frmphoenix.BackColor),0,0,__main_frmphoenix.Width,__main_frmphoenix.Height);
 			__main_frmphoenix.AddEvents();
 			htControls.Add("__main_frmphoenix",__main_frmphoenix);
-			__main_imgbuttaltaz= new CEnhancedImageButton (this); //@imgbuttaltaz
+			__main_imgbuttaltaz= new CEnhancedImageButton (this);
 			__main_imgbuttaltaz.name="__main_imgbuttaltaz";
 			__main_imgbuttaltaz.Left=0;
 			__main_imgbuttaltaz.Top=140;
@@ -1356,7 +1356,7 @@ namespace Telnorel {
 			__main_timerphxdata.Interval =10000;
 			__main_timerphxdata.AddEvents();
 			htControls.Add("__main_timerphxdata",__main_timerphxdata);
-			__main_buttzonephx= new CEnhancedButton(this); //@buttzonephx
+			__main_buttzonephx= new CEnhancedButton(this);
 			__main_buttzonephx.name="__main_buttzonephx";
 			__main_buttzonephx.Left=180;
 			__main_buttzonephx.Top=235;
@@ -1460,7 +1460,7 @@ namespace Telnorel {
 			__main_mnuphoenixminimize.AddEvents();
 			htControls.Add("__main_mnuphoenixminimize",__main_mnuphoenixminimize);
 			__main_frmephem= new CEnhancedForm(this);
-			__main_frmephem.name="__main_frmephem"; //@formname
+			__main_frmephem.name="__main_frmephem";
 			__main_frmephem.Text="Kasei";
 			__main_frmephem.BackColor=Color.FromArgb(-16777216);
 			__main_frmephem.graphics.FillRectangle(new SolidBrush(__main_frmephem.BackColor),0,0,__main_frmephem.Width,__main_frmephem.Height);
@@ -1468,31 +1468,31 @@ namespace Telnorel {
 			htControls.Add("__main_frmephem",__main_frmephem);
 			// 24 rotation frames loaded from 0.bmp to 23.bmp, one per list index 0–23. Code that
 			// steps through them must wrap at 24.
-			__main_ilrotation=new ArrayList();  //@ilrotation
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\0.bmp")); //@imagelist_member1
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\1.bmp")); //@imagelist_member2
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\2.bmp")); //@imagelist_member3
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\3.bmp")); //@imagelist_member4
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\4.bmp")); //@imagelist_member5
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\5.bmp")); //@imagelist_member6
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\6.bmp")); //@imagelist_member7
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\7.bmp")); //@imagelist_member8
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\8.bmp")); //@imagelist_member9
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\9.bmp")); //@imagelist_member10
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\10.bmp")); //@imagelist_member11
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\11.bmp")); //@imagelist_member12
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\12.bmp")); //@imagelist_member13
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\13.bmp")); //@imagelist_member14
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\14.bmp")); //@imagelist_member15
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\15.bmp")); //@imagelist_member16
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\16.bmp")); //@imagelist_member17
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\17.bmp")); //@imagelist_member18
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\18.bmp")); //@imagelist_member19
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\19.bmp")); //@imagelist_member20
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\20.bmp")); //@imagelist_member21
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\21.bmp")); //@imagelist_member22
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\22.bmp")); //@imagelist_member23
-			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\23.bmp")); //@imagelist_member24
+			__main_ilrotation=new ArrayList();
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\0.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\1.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\2.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\3.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\4.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\5.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\6.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\7.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\8.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\9.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\10.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\11.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\12.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\13.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\14.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\15.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\16.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\17.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\18.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\19.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\20.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\21.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\22.bmp"));
+			__main_ilrotation.Add(this.Other.GetBitmapFromResource("b4p.embed\\23.bmp"));
 			htControls.Add("__main_ilrotation",__main_ilrotation);
 			__main_imgbuttlight1= new CEnhancedImageButton (this);
 			__main_imgbuttlight1.name="__main_imgbuttlight1";
@@ -1628,7 +1628,7 @@ namespace Telnorel {
 			__main_mnumaptopogray.AddEvents();
 			htControls.Add("__main_mnumaptopogray",__main_mnumaptopogray);
 			__main_frmtoday= new CEnhancedForm(this);
-			__main_frmtoday.name="__main_frmtoday"; //@formname
+			__main_frmtoday.name="__main_frmtoday";
 			__main_frmtoday.Text="Kasei";
 			__main_frmtoday.BackColor=Color.FromArgb(-2302756);
 			__main_frmtoday.graphics.FillRectangle(new SolidBrush(__main_frmtoday.BackColor),0,0,__main_frmtoday.Width,__main_frmtoday.Height);
@@ -1648,7 +1648,7 @@ namespace Telnorel {
 			__main_image10.AddEvents();
 			__main_frmtoday.Controls.Add( __main_image10);
 			htControls.Add("__main_image10",__main_image10);
-			__main_chkoff= new CEnhancedCheckBox(this); //@chkoff
+			__main_chkoff= new CEnhancedCheckBox(this);
 			__main_chkoff.name="__main_chkoff";
 			__main_chkoff.Left=15;
 			__main_chkoff.Top=155;
@@ -1671,7 +1671,7 @@ namespace Telnorel {
 			__main_timertoday.Interval =2000;
 			__main_timertoday.AddEvents();
 			htControls.Add("__main_timertoday",__main_timertoday);
-			__main_labtoday= new CEnhancedLabel(this); //@labtoday
+			__main_labtoday= new CEnhancedLabel(this);
 			__main_labtoday.name="__main_labtoday";
 			__main_labtoday.Left=15;
 			__main_labtoday.Top=125;
@@ -1685,7 +1685,7 @@ namespace Telnorel {
 			__main_labtoday.Font=new Font(__main_labtoday.Font.Name,9,__main_labtoday.Font.Style);
 			__main_frmtoday.Controls.Add( __main_labtoday );
 			htControls.Add("__main_labtoday",__main_labtoday);
-			__main_cmbtoday= new CEnhancedCombo(this); //@cmbtoday
+			__main_cmbtoday= new CEnhancedCombo(this);
 			__main_cmbtoday.name="__main_cmbtoday";
 			__main_cmbtoday.Left=15;
 			__main_cmbtoday.Top=80;
@@ -1722,7 +1722,7 @@ namespace Telnorel {
 			__main_imgbutttoday.AddEvents();
 			__main_frmtoday.Controls.Add( __main_imgbutttoday);
 			htControls.Add("__main_imgbutttoday",__main_imgbutttoday);
-			__main_label21= new CEnhancedLabel(this); //@label21
+			__main_label21= new CEnhancedLabel(this);
 			__main_label21.name="__main_label21";
 			__main_label21.Left=15;
 			__main_label21.Top=62;
@@ -1736,7 +1736,7 @@ namespace Telnorel {
 			__main_label21.Font=new Font(__main_label21.Font.Name,9,__main_label21.Font.Style);
 			__main_frmtoday.Controls.Add( __main_label21 );
 			htControls.Add("__main_label21",__main_label21);
-			__main_label23= new CEnhancedLabel(this); //@label23
+			__main_label23= new CEnhancedLabel(this);
 			__main_label23.name="__main_label23";
 			__main_label23.Left=15;
 			__main_label23.Top=107;
@@ -1759,7 +1759,7 @@ namespace Telnorel {
 			__main_mnutodaydone.AddEvents();
 			htControls.Add("__main_mnutodaydone",__main_mnutodaydone);
 			__main_frmaskdrc= new CEnhancedForm(this);
-			__main_frmaskdrc.name="__main_frmaskdrc"; //@formname
+			__main_frmaskdrc.name="__main_frmaskdrc";
 			__main_frmaskdrc.Text="Kasei";
 			__main_frmaskdrc.BackColor=Color.FromArgb(-4144960);
 			__main_frmaskdrc.graphics.FillRectangle(new SolidBrush(__main_frmaskdrc.BackColor),0,0,__main_frmaskdrc.Width,__main_frmaskdrc.Height);
@@ -1767,8 +1767,8 @@ namespace Telnorel {
 			htControls.Add("__main_frmaskdrc",__main_frmaskdrc);
 			// The question text box and the question combo share Top 164 and overlap; which one
 			// shows is up to the visibility set in code.
-			__main_txtquestion= new CEnhancedTextBox(this); //@txtquestion
-			__main_txtquestion.name="__main_txtquestion"; //@textboxname
+			__main_txtquestion= new CEnhancedTextBox(this);
+			__main_txtquestion.name="__main_txtquestion";
 			__main_txtquestion.Left=0;
 			__main_txtquestion.Top=164;
 			__main_txtquestion.Width=225;
@@ -1784,9 +1784,9 @@ namespace Telnorel {
 			__main_frmaskdrc.Controls.Add( __main_txtquestion );
 			htControls.Add("__main_txtquestion",__main_txtquestion);
 			// Two animation frames, indexes 0 and 1.
-			__main_imgdrc=new ArrayList();  //@imgdrc
-			__main_imgdrc.Add(this.Other.GetBitmapFromResource("b4p.embed\\drc1.gif")); //@imagelist_member1
-			__main_imgdrc.Add(this.Other.GetBitmapFromResource("b4p.embed\\drc2.gif")); //@imagelist_member2
+			__main_imgdrc=new ArrayList();
+			__main_imgdrc.Add(this.Other.GetBitmapFromResource("b4p.embed\\drc1.gif"));
+			__main_imgdrc.Add(this.Other.GetBitmapFromResource("b4p.embed\\drc2.gif"));
 			htControls.Add("__main_imgdrc",__main_imgdrc);
 			__main_imganime= new CEnhancedImage(this);
 			__main_imganime.name="__main_imganime";
@@ -1819,8 +1819,8 @@ namespace Telnorel {
 			__main_imgbuttask.AddEvents();
 			__main_frmaskdrc.Controls.Add( __main_imgbuttask);
 			htControls.Add("__main_imgbuttask",__main_imgbuttask);
-			__main_txtanswer= new CEnhancedTextBox(this); //@txtanswer
-			__main_txtanswer.name="__main_txtanswer"; //@textboxname
+			__main_txtanswer= new CEnhancedTextBox(this);
+			__main_txtanswer.name="__main_txtanswer";
 			__main_txtanswer.Left=85;
 			__main_txtanswer.Top=20;
 			__main_txtanswer.Width=155;
@@ -1854,7 +1854,7 @@ namespace Telnorel {
 			__main_imgbuttdrc.AddEvents();
 			__main_frmaskdrc.Controls.Add( __main_imgbuttdrc);
 			htControls.Add("__main_imgbuttdrc",__main_imgbuttdrc);
-			__main_cmbquestion= new CEnhancedCombo(this); //@cmbquestion
+			__main_cmbquestion= new CEnhancedCombo(this);
 			__main_cmbquestion.name="__main_cmbquestion";
 			__main_cmbquestion.Left=0;
 			__main_cmbquestion.Top=164;
@@ -1900,7 +1900,7 @@ namespace Telnorel {
 			htControls.Add("__main_cmbquestion",__main_cmbquestion);
 			__main_cmbquestion.AddEvents();
 			__main_frmseasons= new CEnhancedForm(this);
-			__main_frmseasons.name="__main_frmseasons"; //@formname
+			__main_frmseasons.name="__main_frmseasons";
 			__main_frmseasons.Text="Kasei";
 			__main_frmseasons.BackColor=Color.FromArgb(-2302756);
 			__main_frmseasons.graphics.FillRectangle(new SolidBrush(__main_frmseasons.BackColor),0,0,__main_frmseasons.Width,__main_frmseasons.Height);
@@ -1959,7 +1959,7 @@ namespace Telnorel {
 			__main_frmseasons.Controls.Add( __main_imgbuttnh);
 			htControls.Add("__main_imgbuttnh",__main_imgbuttnh);
 			__main_frmecliptic= new CEnhancedForm(this);
-			__main_frmecliptic.name="__main_frmecliptic"; //@formname
+			__main_frmecliptic.name="__main_frmecliptic";
 			__main_frmecliptic.Text="Kasei";
 			__main_frmecliptic.BackColor=Color.FromArgb(-16777216);
 			__main_frmecliptic.graphics.FillRectangle(new SolidBrush(__main_frmecliptic.BackColor),0,0,__main_frmecliptic.Width,__main_frmecliptic.Height);
@@ -2001,7 +2001,7 @@ namespace Telnorel {
 			htControls.Add("__main_mnumarsearth",__main_mnumarsearth);
 			// The main form is created last, after every form its menus open.
 			__main_frmmain= new CEnhancedForm(this);
-			__main_frmmain.name="__main_frmmain"; //@formname
+			__main_frmmain.name="__main_frmmain";
 			__main_frmmain.Text="Kasei";
 			__main_frmmain.BackColor=Color.FromArgb(-6509147);
 			__main_frmmain.graphics.FillRectangle(new SolidBrush(__main_frmmain.BackColor),0,0,__main_frmmain.Width,__main_frmmain.Height);
@@ -2160,7 +2160,7 @@ namespace Telnorel {
 			htControls.Add("__main_timer1",__main_timer1);
 			// The font image list is registered empty; any images must be added at run time before
 			// it is indexed.
-			__main_ilfont=new ArrayList();  //@ilfont
+			__main_ilfont=new ArrayList();
 			htControls.Add("__main_ilfont",__main_ilfont);
 			__main_imgbutthead= new CEnhancedImageButton (this);
 			__main_imgbutthead.name="__main_imgbutthead";

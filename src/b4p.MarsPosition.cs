@@ -21,11 +21,6 @@ namespace Telnorel
 public partial class b4p
 {
 
-/// ***************************************************************** 
-/// * Basic : Function __main_marsposition() As String
-/// ***************************************************************** 
-/// 
-/// 
 private string 
 __main_marsposition()
 {string rstr;
@@ -116,11 +111,6 @@ rstr="";
 return rstr;
 }
 
-/// ***************************************************************** 
-/// * Basic : Private Sub __main_timerphxdata_tick()
-/// ***************************************************************** 
-/// 
-/// 
 private string 
 __main_timerphxdata_tick()
 {try {
@@ -134,11 +124,6 @@ ShowError(_e0,"__main_timerphxdata_tick");
 return "";
 }
 
-/// ***************************************************************** 
-/// * Basic : Sub __main_mnuregister_click()
-/// ***************************************************************** 
-/// 
-/// 
 private string 
 __main_mnuregister_click()
 {try {

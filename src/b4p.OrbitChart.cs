@@ -49,8 +49,8 @@ namespace Telnorel
 			// Orbit circles are drawn after the lines so their outlines sit on top.
 			__main_frmorbit.circle(__main_frmorbit.graphics, (int)((120 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)))), (int)((112 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)))), (int)((_rp == "" ? 0 : double.Parse(_rp, cul)) * (var__main_r_p == "" ? 0 : double.Parse(var__main_r_p, cul)) * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))), Color.FromArgb(-65536), false);
 			__main_frmorbit.circle(__main_frmorbit.graphics, (int)((120 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)))), (int)((112 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)))), (int)((_rp == "" ? 0 : double.Parse(_rp, cul)) * (var__main_r_sun == "" ? 0 : double.Parse(var__main_r_sun, cul)) * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))), Color.FromArgb(-16776961), false);
-			// The filled centre marker is drawn after the circles. The later one at line 58
-			// repaints it after the hand line has crossed it.
+			// The filled centre marker is drawn after the circles. The later one, after the hand,
+			// repaints it where the hand line has crossed it.
 			__main_frmorbit.circle(__main_frmorbit.graphics, (int)((120 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)))), (int)((112 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)))), (int)(5 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))), Color.FromArgb(-256), true);
 			__main_frmorbit.circle(__main_frmorbit.graphics, (int)((_x1 == "" ? 0 : double.Parse(_x1, cul))), (int)((_y1 == "" ? 0 : double.Parse(_y1, cul))), (int)(3 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))), Color.FromArgb(-23040), true);
 			__main_frmorbit.circle(__main_frmorbit.graphics, (int)((_x1m == "" ? 0 : double.Parse(_x1m, cul))), (int)((_y1m == "" ? 0 : double.Parse(_y1m, cul))), (int)(4 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))), Color.FromArgb(-16711681), true);
@@ -113,7 +113,6 @@ namespace Telnorel
 		_x = "";
 		_y = "";
 		_z = "";
-		// __sub__:=main.azimuth(%r,%d)
 		try {
 			// The hour angle is the value sl minus the right ascension r, with every angle in
 			// radians; x, z and y are the east, north and zenith components of the unit vector
@@ -145,7 +144,6 @@ namespace Telnorel
 		_format = "";
 		_dd0 = "";
 		_mm0 = "";
-		// __sub__:=main.DegreeDE(%x)
 		try {
 			_dd0 = System.Math.Floor((double)System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).ToString(cul);
 			// The fraction of a degree, below 1, times 60 gives minutes below 60. For example, 12.5

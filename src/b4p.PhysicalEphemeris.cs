@@ -9,7 +9,6 @@ namespace Telnorel
 	/// </summary>
 	public partial class b4p
 	{		
-		#region Section: Friend Telnorel: main Subs and Functions
 
 		/// <summary>
 		/// Computes the physical ephemeris: rotation angle, pole declination, central meridian
@@ -115,10 +114,8 @@ namespace Telnorel
 
 			return var__main_physephem;
 		}
-		#endregion
 
 
-		#region Section: Friend Telnorel:main Event Handlers
 
 		/// <summary>
 		/// Toggles between mission and zone time and updates the button label.
@@ -330,6 +327,5 @@ namespace Telnorel
 				return "";
 			}
 		}
-		#endregion
 	}
 }
