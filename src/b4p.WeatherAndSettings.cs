@@ -4,33 +4,32 @@ namespace Telnorel
     {
         private string __main_sexagesimal(string var__main_x)
         {
-            string a;
-            string b;
-            string c;
-            string d;
-            string e;
-            string g;
+            string degrees;
+            string minutes;
+            string secondsFormat;
+            string seconds;
+            string degreesFormat;
+            string minutesFormat;
             try
             {
-                a = "";
-                b = "";
-                c = "";
-                d = "";
-                e = "";
-                g = "";
-                a = System.Math.Floor((double)(global::System.Math.Abs(var__main_x == "" ? 0d : double.Parse(var__main_x, cul)))).ToString(cul);
-                b = System.Convert.ToString((((global::System.Math.Abs(var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) - (a == "" ? 0d : double.Parse(a, cul))))) * (60), cul);
-                d = System.Convert.ToString(((((((b == "" ? 0d : double.Parse(b, cul))) - (System.Math.Floor((double)(b == "" ? 0d : double.Parse(b, cul)))))) * (60))), cul);
-                System.Convert.ToString(((((((d == "" ? 0d : double.Parse(d, cul))) - (System.Math.Floor((double)(d == "" ? 0d : double.Parse(d, cul)))))) * (100))), cul);
+                degrees = "";
+                minutes = "";
+                secondsFormat = "";
+                seconds = "";
+                degreesFormat = "";
+                minutesFormat = "";
+                degrees = System.Math.Floor(global::System.Math.Abs(var__main_x == "" ? 0d : double.Parse(var__main_x, cul))).ToString(cul);
+                minutes = System.Convert.ToString((((global::System.Math.Abs(var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) - (degrees == "" ? 0d : double.Parse(degrees, cul))))) * (60), cul);
+                seconds = System.Convert.ToString(((((((minutes == "" ? 0d : double.Parse(minutes, cul))) - (System.Math.Floor(minutes == "" ? 0d : double.Parse(minutes, cul))))) * (60))), cul);
                 if ((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) < 0d)
                 {
-                    a = System.Convert.ToString((0) - (a == "" ? 0d : double.Parse(a, cul)), cul);
+                    degrees = System.Convert.ToString((0) - (degrees == "" ? 0d : double.Parse(degrees, cul)), cul);
                 }
-                return ((e = "D2".ToLower(cul))[0] != 'd' ? (a == "" ? 0d : double.Parse(a, cul)).ToString(e, cul) : ((int)(a == "" ? 0d : double.Parse(a, cul))).ToString(e, cul)) + '°' + ((g = "D2".ToLower(cul))[0] != 'd' ? (b == "" ? 0d : double.Parse(b, cul)).ToString(g, cul) : ((int)(b == "" ? 0d : double.Parse(b, cul))).ToString(g, cul)) + '\'' + ((c = "D2".ToLower(cul))[0] != 'd' ? (d == "" ? 0d : double.Parse(d, cul)).ToString(c, cul) : ((int)(d == "" ? 0d : double.Parse(d, cul))).ToString(c, cul)) + '"';
+                return ((degreesFormat = "D2".ToLower(cul))[0] != 'd' ? (degrees == "" ? 0d : double.Parse(degrees, cul)).ToString(degreesFormat, cul) : ((int)(degrees == "" ? 0d : double.Parse(degrees, cul))).ToString(degreesFormat, cul)) + '°' + ((minutesFormat = "D2".ToLower(cul))[0] != 'd' ? (minutes == "" ? 0d : double.Parse(minutes, cul)).ToString(minutesFormat, cul) : ((int)(minutes == "" ? 0d : double.Parse(minutes, cul))).ToString(minutesFormat, cul)) + '\'' + ((secondsFormat = "D2".ToLower(cul))[0] != 'd' ? (seconds == "" ? 0d : double.Parse(seconds, cul)).ToString(secondsFormat, cul) : ((int)(seconds == "" ? 0d : double.Parse(seconds, cul))).ToString(secondsFormat, cul)) + '"';
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_sexagesimal");
+                ShowError(ex, "__main_sexagesimal");
                 return "";
             }
         }
@@ -100,7 +99,7 @@ namespace Telnorel
                 global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.Default;
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
                 if (err > 0)
                 {
@@ -109,28 +108,28 @@ namespace Telnorel
                     {
                         __main_response.Close();
                     }
-                    lastError = errorVariable;
+                    lastError = ex;
                     err__main_downloadweather = err;
                     localVars = new string[] { image, title, page, html, summary };
                     return __main_downloadweather();
                 }
-                ShowError(errorVariable, "__main_downloadweather");
+                ShowError(ex, "__main_downloadweather");
                 return "";
             }
         }
 
         private string __main_passages(string var__main_ap)
         {
-            string a;
+            string marsYears;
             try
             {
-                a = ((0.53166) * ((var__main_yd == "" ? 0d : double.Parse(var__main_yd, cul)) + (1) - (2001.78))).ToString(cul);
-                a = (System.String)(LCompareEqual(System.Convert.ToString(var__main_ap, cul), "0") ? (System.String)(System.Math.Floor((double)(a == "" ? 0d : double.Parse(a, cul))).ToString(cul)) : (System.String)(System.Convert.ToString(System.Math.Floor((double)(a == "" ? 0d : double.Parse(a, cul))) + (0.5), cul)));
-                return __main_jddatetime(((2452195.026) + (((((686.9957843) * (a == "" ? 0d : double.Parse(a, cul)))) - ((((1.187E-07) * (a == "" ? 0d : double.Parse(a, cul)))) * (a == "" ? 0d : double.Parse(a, cul)))))).ToString(cul));
+                marsYears = ((0.53166) * ((var__main_yd == "" ? 0d : double.Parse(var__main_yd, cul)) + (1) - (2001.78))).ToString(cul);
+                marsYears = LCompareEqual(var__main_ap, "0") ? System.Math.Floor(marsYears == "" ? 0d : double.Parse(marsYears, cul)).ToString(cul) : System.Convert.ToString(System.Math.Floor(marsYears == "" ? 0d : double.Parse(marsYears, cul)) + (0.5), cul);
+                return __main_jddatetime(((2452195.026) + (((((686.9957843) * (marsYears == "" ? 0d : double.Parse(marsYears, cul)))) - ((((1.187E-07) * (marsYears == "" ? 0d : double.Parse(marsYears, cul)))) * (marsYears == "" ? 0d : double.Parse(marsYears, cul)))))).ToString(cul));
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_passages");
+                ShowError(ex, "__main_passages");
                 return "";
             }
         }
@@ -145,9 +144,9 @@ namespace Telnorel
                 __main_frmecliptic.show();
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_mnuecliptic_click");
+                ShowError(ex, "__main_mnuecliptic_click");
                 return "";
             }
         }
@@ -230,9 +229,9 @@ namespace Telnorel
                 var__main_vbx = __main_pai(System.Convert.ToString(((n == "" ? 0d : double.Parse(n, cul)) + (e == "" ? 0d : double.Parse(e, cul)) + (o == "" ? 0d : double.Parse(o, cul))), cul));
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_kepler_orbit_mars");
+                ShowError(ex, "__main_kepler_orbit_mars");
                 return "";
             }
         }
@@ -346,7 +345,7 @@ namespace Telnorel
                 ((string[,])var__main_moon)[1, 0] = "Phobos";
                 ((string[,])var__main_moon)[2, 0] = "Deimos";
                 dateFormat = ("dd/mm/yyyy".ToLower(cul).ToString(cul)).Replace("m", "M");
-                timeFormat = (System.String)("HH:mm:ss".Replace("M", "m").Replace("S", "s").Replace("T", "t"));
+                timeFormat = ("HH:mm:ss".Replace("M", "m").Replace("S", "s").Replace("T", "t"));
                 var__main_mt_mer_a = "46215";
                 var__main_mt_mer_b = "46235";
                 var__main_mt_mpf = "43904";
@@ -374,16 +373,16 @@ namespace Telnorel
                 var__main_tt = __main_terrestialtime();
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
                 if (err > 0)
                 {
-                    lastError = errorVariable;
+                    lastError = ex;
                     err__main_loadinifile = err;
                     localVars = new string[] { };
                     return __main_loadinifile();
                 }
-                ShowError(errorVariable, "__main_loadinifile");
+                ShowError(ex, "__main_loadinifile");
                 return "";
             }
         }
@@ -392,14 +391,14 @@ namespace Telnorel
         {
             try
             {
-                timeFormat = (System.String)("zzz".Replace("M", "m").Replace("S", "s").Replace("T", "t"));
-                var__main_zt = new global::System.DateTime((long)(double)global::System.DateTime.Now.Ticks).ToString(timeFormat, cul).Replace(":", ".");
-                timeFormat = (System.String)("HH:mm:ss".Replace("M", "m").Replace("S", "s").Replace("T", "t"));
+                timeFormat = ("zzz".Replace("M", "m").Replace("S", "s").Replace("T", "t"));
+                var__main_zt = new global::System.DateTime(global::System.DateTime.Now.Ticks).ToString(timeFormat, cul).Replace(":", ".");
+                timeFormat = ("HH:mm:ss".Replace("M", "m").Replace("S", "s").Replace("T", "t"));
                 return var__main_zt;
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_gettimezone");
+                ShowError(ex, "__main_gettimezone");
                 return "";
             }
         }
@@ -412,9 +411,9 @@ namespace Telnorel
                 __main_timer1_tick();
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_imgbuttmjd_click");
+                ShowError(ex, "__main_imgbuttmjd_click");
                 return "";
             }
         }
@@ -435,9 +434,9 @@ namespace Telnorel
                 }
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_chkoff_click");
+                ShowError(ex, "__main_chkoff_click");
                 return "";
             }
         }
@@ -474,9 +473,9 @@ namespace Telnorel
                 }
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_chkbkg_click");
+                ShowError(ex, "__main_chkbkg_click");
                 return "";
             }
         }
@@ -489,9 +488,9 @@ namespace Telnorel
                 __main_mnuphoenix_click();
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_mnuphx_click");
+                ShowError(ex, "__main_mnuphx_click");
                 return "";
             }
         }
@@ -504,9 +503,9 @@ namespace Telnorel
                 __main_frmfacts.show();
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_mnufacts_click");
+                ShowError(ex, "__main_mnufacts_click");
                 return "";
             }
         }
@@ -519,9 +518,9 @@ namespace Telnorel
                 __main_frmaskdrc.show();
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_mnudrc_click");
+                ShowError(ex, "__main_mnudrc_click");
                 return "";
             }
         }
@@ -535,9 +534,9 @@ namespace Telnorel
                 __main_timer1_tick();
                 return "";
             }
-            catch (global::System.Exception errorVariable)
+            catch (global::System.Exception ex)
             {
-                ShowError(errorVariable, "__main_frmecliptic_close");
+                ShowError(ex, "__main_frmecliptic_close");
                 return "";
             }
         }
