@@ -16,7 +16,7 @@ try {
 __main_reg.RootKey(0x80000001u);
 __main_frmtoday.show();
 // SelectedIndex is -1 when nothing is selected, so the first entry is chosen by default.
-if (Convert.ToDouble(__main_cmbtoday.SelectedIndex) < (((double)(0)))) {
+if (Convert.ToDouble(__main_cmbtoday.SelectedIndex) < 0) {
 	__main_cmbtoday.SelectedIndex = (int)(0);
 }
 }
@@ -93,7 +93,7 @@ return "";
 	// err__main_imgbuttask_click and calls this method again, which shows the offline message
 	// instead of an error dialog.
 	if (err__main_imgbuttask_click > 0) {
-		temp = localVars[(int) 0];
+		temp = localVars[0];
 		if (err__main_imgbuttask_click == 1) {
 			err__main_imgbuttask_click = 0;
 			__main_txtanswer.Text = (("Reception error or device is offline."));
@@ -104,7 +104,7 @@ return "";
 
 // From here on, any exception is routed to the retry path above rather than to ShowError.
 err = 1;
-__main_imganime.MyBitmap = Other.GetBitmapFromString(__main_imgdrc[(int) 1]);
+__main_imganime.MyBitmap = Other.GetBitmapFromString(__main_imgdrc[1]);
 // Lets the busy frame paint before GetResponse blocks the UI thread.
 Application.DoEvents();
 // Remove before Add, because Hashtable.Add throws on a key that is already present when the button
@@ -130,7 +130,7 @@ __main_response.Close();
 temp = __main_removestring(temp, "<", ">");
 __main_txtanswer.Text = temp;
 // Puts back frame 0 after a successful reply. On failure the busy frame stays.
-__main_imganime.MyBitmap = Other.GetBitmapFromString(__main_imgdrc[(int) 0]);
+__main_imganime.MyBitmap = Other.GetBitmapFromString(__main_imgdrc[0]);
 return "";
 }
 catch (Exception ex) {

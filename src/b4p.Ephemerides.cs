@@ -69,7 +69,7 @@ namespace Telnorel
 			__main_lv1.AddRow(((string[])var__main_data));
 			// This fills var__main_g_lon and var__main_g_lat from the current RA and Dec, so it
 			// must run before the two galactic rows below read them.
-			__main_galactic((string)(var__main_raz), (string)(var__main_dez), (string)("2451545"));
+			__main_galactic(var__main_raz, var__main_dez, "2451545");
 			((string[])var__main_data)[0] = (("Galactic longitude"));
 			((string[])var__main_data)[1] = ((((galLonFormat=("N2".ToLower(cul)))[0] != 'd') ? ((double.Parse(var__main_g_lon==""?"0":var__main_g_lon,cul))*(double.Parse(var__main_rad==""?"0":var__main_rad,cul))).ToString(galLonFormat,cul) : ((int)((double.Parse(var__main_g_lon==""?"0":var__main_g_lon,cul))*(double.Parse(var__main_rad==""?"0":var__main_rad,cul)))).ToString(galLonFormat,cul))+'°'.ToString(cul));
 			__main_lv1.AddRow(((string[])var__main_data));
@@ -92,7 +92,7 @@ namespace Telnorel
 			((string[])var__main_data)[1] = ((((sunDistFormat=("N5".ToLower(cul)))[0] != 'd') ? (double.Parse(var__main_r_p==""?"0":var__main_r_p,cul)).ToString(sunDistFormat,cul) : ((int)(double.Parse(var__main_r_p==""?"0":var__main_r_p,cul))).ToString(sunDistFormat,cul))+(" AU"));
 			__main_lv1.AddRow(((string[])var__main_data));
 			((string[])var__main_data)[0] = (("Light min to Earth"));
-			((string[])var__main_data)[1] = (__main_degreetimemmss((string)(var__main_lt)));
+			((string[])var__main_data)[1] = (__main_degreetimemmss(var__main_lt));
 			__main_lv1.AddRow(((string[])var__main_data));
 			((string[])var__main_data)[0] = (("Phase"));
 			((string[])var__main_data)[1] = ((((phaseFormat=("N2".ToLower(cul)))[0] != 'd') ? ((double.Parse(var__main_ph==""?"0":var__main_ph,cul))*(double.Parse(var__main_rad==""?"0":var__main_rad,cul))).ToString(phaseFormat,cul) : ((int)((double.Parse(var__main_ph==""?"0":var__main_ph,cul))*(double.Parse(var__main_rad==""?"0":var__main_rad,cul)))).ToString(phaseFormat,cul))+'°'.ToString(cul));
@@ -101,10 +101,10 @@ namespace Telnorel
 			((string[])var__main_data)[1] = ((((elongFormat=("N2".ToLower(cul)))[0] != 'd') ? ((double.Parse(var__main_el==""?"0":var__main_el,cul))*(double.Parse(var__main_rad==""?"0":var__main_rad,cul))).ToString(elongFormat,cul) : ((int)((double.Parse(var__main_el==""?"0":var__main_el,cul))*(double.Parse(var__main_rad==""?"0":var__main_rad,cul)))).ToString(elongFormat,cul))+'°'.ToString(cul));
 			__main_lv1.AddRow(((string[])var__main_data));
 			((string[])var__main_data)[0] = (("Perihelion passage"));
-			((string[])var__main_data)[1] = (__main_passages((string)("0")));
+			((string[])var__main_data)[1] = (__main_passages("0"));
 			__main_lv1.AddRow(((string[])var__main_data));
 			((string[])var__main_data)[0] = (("Aphelion passage"));
-			((string[])var__main_data)[1] = (__main_passages((string)("1")));
+			((string[])var__main_data)[1] = (__main_passages("1"));
 			__main_lv1.AddRow(((string[])var__main_data));
 			((string[])var__main_data)[0] = (("Seasonal longitude"));
 			((string[])var__main_data)[1] = ((((seasonFormat=("N2".ToLower(cul)))[0] != 'd') ? (double.Parse(var__main_ls==""?"0":var__main_ls,cul)).ToString(seasonFormat,cul) : ((int)(double.Parse(var__main_ls==""?"0":var__main_ls,cul))).ToString(seasonFormat,cul))+'°'.ToString(cul));

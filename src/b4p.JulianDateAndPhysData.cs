@@ -220,17 +220,17 @@ namespace Telnorel
 				// Only the exact text "true", in any case, draws the shaft line. Any other value
 				// skips it.
 				if((var__main_line.ToLower(cul))==("true")) {
-				   ((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName((System.String)var__main_target, "main").ToLower(cul)]).line
-								(((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName((System.String)var__main_target, "main").ToLower(cul)]).graphics,((int)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))),((int)(var__main_y == "" ? 0 : double.Parse(var__main_y, cul))),((int)(((System.String[])var__main_ax)[(int)0] == null ? 0 : double.Parse(((var__main_s=((System.String[])var__main_ax)[(int)0])==""?"0":var__main_s), cul))),((int)(((System.String[])var__main_ay)[(int)0] == null ? 0 : double.Parse(((var__main_s=((System.String[])var__main_ay)[(int)0])==""?"0":var__main_s), cul))),Color.FromArgb((int)(var__main_color == "" ? 0 : double.Parse(var__main_color, cul))),false,false
+				   ((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName(var__main_target, "main").ToLower(cul)]).line
+								(((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName(var__main_target, "main").ToLower(cul)]).graphics,((int)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))),((int)(var__main_y == "" ? 0 : double.Parse(var__main_y, cul))),((int)(((System.String[])var__main_ax)[(int)0] == null ? 0 : double.Parse(((var__main_s=((System.String[])var__main_ax)[(int)0])==""?"0":var__main_s), cul))),((int)(((System.String[])var__main_ay)[(int)0] == null ? 0 : double.Parse(((var__main_s=((System.String[])var__main_ay)[(int)0])==""?"0":var__main_s), cul))),Color.FromArgb((int)(var__main_color == "" ? 0 : double.Parse(var__main_color, cul))),false,false
 								);
 				} // if
 
-				((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName((System.String)var__main_target, "main").ToLower(cul)]).polygon
-								(((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName((System.String)var__main_target, "main").ToLower(cul)]).graphics,(System.String[])var__main_ax,0,(System.String[])var__main_ay,0,4,Color.FromArgb((int)(var__main_color == "" ? 0 : double.Parse(var__main_color, cul))),true
+				((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName(var__main_target, "main").ToLower(cul)]).polygon
+								(((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName(var__main_target, "main").ToLower(cul)]).graphics,(System.String[])var__main_ax,0,(System.String[])var__main_ay,0,4,Color.FromArgb((int)(var__main_color == "" ? 0 : double.Parse(var__main_color, cul))),true
 								);
 
-				((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName((System.String)var__main_target, "main").ToLower(cul)]).circle
-								(((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName((System.String)var__main_target, "main").ToLower(cul)]).graphics,((int)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))),((int)(var__main_y == "" ? 0 : double.Parse(var__main_y, cul))),((int)(var__main_radius == "" ? 0 : double.Parse(var__main_radius, cul))),Color.FromArgb((int)(var__main_color == "" ? 0 : double.Parse(var__main_color, cul)))
+				((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName(var__main_target, "main").ToLower(cul)]).circle
+								(((CEnhancedForm)htControls["_" + Telnorel.Other.FixRuntimeControlName(var__main_target, "main").ToLower(cul)]).graphics,((int)(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))),((int)(var__main_y == "" ? 0 : double.Parse(var__main_y, cul))),((int)(var__main_radius == "" ? 0 : double.Parse(var__main_radius, cul))),Color.FromArgb((int)(var__main_color == "" ? 0 : double.Parse(var__main_color, cul)))
 								,true
 								);			
 			

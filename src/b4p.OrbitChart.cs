@@ -71,7 +71,7 @@ namespace Telnorel
 			__main_frmorbit.circle(__main_frmorbit.graphics, (int)((120 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)))), (int)((112 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul)))), (int)(5 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))), Color.FromArgb(-10496), true);
 			// The text is placed at (100, 162) scaled by fg, in a 400 by 400 box.
 			__main_frmorbit.drawString(__main_frmorbit.graphics, __main_degreetimemmss(var__main_lt), 12, (int)(100 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))), (int)(162 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))), (int)(400 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))), (int)(400 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg, cul))),
-				Color.FromArgb((int)Color.FromArgb(100, 255, 100).ToArgb()));
+				Color.FromArgb(100, 255, 100));
 			return "";
 		}
 		catch (Exception _error) { ShowError(_error, "__main_draworbits"); return ""; }
@@ -145,13 +145,13 @@ namespace Telnorel
 		_dd0 = "";
 		_mm0 = "";
 		try {
-			_dd0 = System.Math.Floor((double)System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).ToString(cul);
+			_dd0 = System.Math.Floor(System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).ToString(cul);
 			// The fraction of a degree, below 1, times 60 gives minutes below 60. For example, 12.5
 			// gives 12° and 30 minutes.
 			_mm0 = ((System.Math.Abs(var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) - (_dd0 == "" ? 0 : double.Parse(_dd0, cul))) * 60).ToString(cul);
 			// Seconds come from the fractional minutes, scaled the same way, so they also stay
 			// below 60.
-			_ss = (((_mm0 == "" ? 0 : double.Parse(_mm0, cul)) - System.Math.Floor((double)(_mm0 == "" ? 0 : double.Parse(_mm0, cul)))) * 60).ToString(cul);
+			_ss = (((_mm0 == "" ? 0 : double.Parse(_mm0, cul)) - System.Math.Floor(_mm0 == "" ? 0 : double.Parse(_mm0, cul))) * 60).ToString(cul);
 			// Zero counts as positive and is shown as "+00°00'00"".
 			if ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) >= 0) {
 				// Each field casts to int before formatting with D2, so it truncates rather than

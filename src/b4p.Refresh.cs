@@ -85,10 +85,10 @@ namespace Telnorel
 				// Longitudes above 180 count as east-positive from 360. The 7.5° offset in 367.5
 				// centres each 15° zone; e.g. lon 200 gives floor(167.5/15)=11.
 				if ((var__main_lon == "" ? 0 : double.Parse(var__main_lon, cul)) > 180) {
-					var__main_mzt = System.Math.Floor((double)((367.5 - (var__main_lon == "" ? 0 : double.Parse(var__main_lon, cul))) / 15)).ToString(cul);
+					var__main_mzt = System.Math.Floor(((367.5 - (var__main_lon == "" ? 0 : double.Parse(var__main_lon, cul))) / 15)).ToString(cul);
 				} else {
 					// For lon 100: floor(267.5/15)=17, minus 24 gives zone -7.
-					var__main_mzt = (System.Math.Floor((double)((367.5 - (var__main_lon == "" ? 0 : double.Parse(var__main_lon, cul))) / 15)) - 24).ToString(cul);
+					var__main_mzt = (System.Math.Floor(((367.5 - (var__main_lon == "" ? 0 : double.Parse(var__main_lon, cul))) / 15)) - 24).ToString(cul);
 				}
 
 				dateFormat = "dd/mm/yyyy".ToLower(cul).Replace("m", "M");
@@ -289,7 +289,7 @@ namespace Telnorel
 				d1 = (((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul)) - 2451545 + (var__main_tt == "" ? 0 : double.Parse(var__main_tt, cul))) / 36525).ToString(cul);
 				// Rounds the Julian date down to the preceding midnight, which falls on .5; e.g.
 				// 2451545.2 gives 2451544.5.
-				d = (System.Math.Floor((double)((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul)) - 0.5)) + 0.5).ToString(cul);
+				d = (System.Math.Floor(((var__main_jd == "" ? 0 : double.Parse(var__main_jd, cul)) - 0.5)) + 0.5).ToString(cul);
 				dt = (((d == "" ? 0 : double.Parse(d, cul)) - 2451545) / 36525).ToString(cul);
 				// Obliquity in degrees as a cubic in Julian centuries, divided by var__main_rad so
 				// it is stored in radians.
