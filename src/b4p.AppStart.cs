@@ -11,13 +11,13 @@ namespace Telnorel {
 			try {
 				System.Windows.Forms.Cursor.Current=System.Windows.Forms.Cursors.WaitCursor;
 				// Each object is first removed from htControls and then added. That way, running
-				// this again does not throw on a duplicate key. htShemotAzamim maps the object
+				// this again does not throw on a duplicate key. htObjectNames maps the object
 				// back to its name and is guarded by Contains for the same reason.
 				htControls.Remove("__main_reg");
 				__main_reg=(new Registry.Registry());
 				htControls.Add("__main_reg",__main_reg);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_reg)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_reg,(object) "__main_reg");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_reg)) {
+					CEnhancedObject.htObjectNames.Add(__main_reg,(object) "__main_reg");
 				}
 				// Selects the root key. All later CreateSubKey and SetStringValue calls on
 				// __main_reg work under it.
@@ -27,21 +27,21 @@ namespace Telnorel {
 				htControls.Remove("__main_input");
 				__main_input=(new ControlsExDevice.InputBox());
 				htControls.Add("__main_input",__main_input);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_input)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_input,(object) "__main_input");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_input)) {
+					CEnhancedObject.htObjectNames.Add(__main_input,(object) "__main_input");
 				}
 				__main_registration();
 				htControls.Remove("__main_hard");
 				__main_hard=(new System.Hardware());
 				htControls.Add("__main_hard",__main_hard);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_hard)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_hard,(object) "__main_hard");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_hard)) {
+					CEnhancedObject.htObjectNames.Add(__main_hard,(object) "__main_hard");
 				}
 				htControls.Remove("__main_pnl1obj");
 				__main_pnl1obj=(new Door.Object(false));
 				htControls.Add("__main_pnl1obj",__main_pnl1obj);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_pnl1obj)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_pnl1obj,(object) "__main_pnl1obj");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_pnl1obj)) {
+					CEnhancedObject.htObjectNames.Add(__main_pnl1obj,(object) "__main_pnl1obj");
 				}
 				__main_pnl1obj.FromControl(CEnhancedObject.GetControlStringOrRef("main","panSim"));
 				__main_pnl1obj.SetProperty("AutoScroll","true");
@@ -55,10 +55,10 @@ namespace Telnorel {
 				// are 40, 130 and 300.
 				__main_dtpick=(new ControlsExDevice.DateTimePicker((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","frmSettings"),(int) ((20 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))),(int) ((65 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))),(int) ((150 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))) ));
 				htControls.Add("__main_dtpick",__main_dtpick);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_dtpick)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_dtpick,(object) "__main_dtpick");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_dtpick)) {
+					CEnhancedObject.htObjectNames.Add(__main_dtpick,(object) "__main_dtpick");
 				}
-				__main_dtpick.ValueChanged+= new EventHandler(CEnhancedObject.MetapelEruim);
+				__main_dtpick.ValueChanged+= new EventHandler(CEnhancedObject.HandleLibraryEvent);
 				__main_dtpick.Height=((int) (__main_dtpick.Height * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul))));
 				__main_dtpick.Format=8;
 				__main_dtpick.CustomFormat="MMM dd, yyyy HH:mm:ss";
@@ -68,10 +68,10 @@ namespace Telnorel {
 					htControls.Remove("__main_ni");
 					__main_ni=(new NotifyIconNS.NotifyIcon());
 					htControls.Add("__main_ni",__main_ni);
-					if (! CEnhancedObject.htShemotAzamim.Contains(__main_ni)) {
-						CEnhancedObject.htShemotAzamim.Add(__main_ni,(object) "__main_ni");
+					if (! CEnhancedObject.htObjectNames.Contains(__main_ni)) {
+						CEnhancedObject.htObjectNames.Add(__main_ni,(object) "__main_ni");
 					}
-					__main_ni.Click+= new EventHandler(CEnhancedObject.MetapelEruim);
+					__main_ni.Click+= new EventHandler(CEnhancedObject.HandleLibraryEvent);
 					__main_hard.GCCollect();
 				}
 				else {
@@ -99,8 +99,8 @@ namespace Telnorel {
 				htControls.Remove("__main_lv1");
 				__main_lv1=(new ListView.Listview(CEnhancedObject.GetControlStringOrRef("main","frmEphem"),(int) ((0 - 4 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))),(int) ((140 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))),(int) ((244 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))),(int) ((128 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))) ));
 				htControls.Add("__main_lv1",__main_lv1);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_lv1)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_lv1,(object) "__main_lv1");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_lv1)) {
+					CEnhancedObject.htObjectNames.Add(__main_lv1,(object) "__main_lv1");
 				}
 				__main_lv1.FullRowSelect=true;
 				__main_lv1.FontColor=System.Drawing.Color.FromArgb(-1);
@@ -109,14 +109,14 @@ namespace Telnorel {
 				htControls.Remove("__main_web");
 				__main_web=(new WebBrowser.WebBrowser(CEnhancedObject.GetControlStringOrRef("main","frmWeather"),0,(int) ((20 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))),(int) ((240 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))),(int) ((250 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))) ));
 				htControls.Add("__main_web",__main_web);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_web)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_web,(object) "__main_web");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_web)) {
+					CEnhancedObject.htObjectNames.Add(__main_web,(object) "__main_web");
 				}
 				htControls.Remove("__main_web1");
 				__main_web1=(new WebBrowser.WebBrowser(CEnhancedObject.GetControlStringOrRef("main","frmMissionClock"),0,(int) ((20 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))),(int) ((240 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))),(int) ((250 * (var__main_fg == "" ? 0 : double.Parse(var__main_fg,cul)))) ));
 				htControls.Add("__main_web1",__main_web1);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_web1)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_web1,(object) "__main_web1");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_web1)) {
+					CEnhancedObject.htObjectNames.Add(__main_web1,(object) "__main_web1");
 				}
 				__main_computealldata();
 				((string[,])var__main_ss)[0,0]="Spring";
@@ -197,16 +197,16 @@ namespace Telnorel {
 				htControls.Remove("__main_request");
 				__main_request=(new HTTP.WebRequest("http://www.webservicex.net/globalweather.asmx/GetWeather?CityName=Pasadena&CountryName=United States"));
 				htControls.Add("__main_request",__main_request);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_request)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_request,(object) "__main_request");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_request)) {
+					CEnhancedObject.htObjectNames.Add(__main_request,(object) "__main_request");
 				}
 				// Timeout of 60000 ms, that is 60 seconds.
 				__main_request.TimeOut=60000;
 				htControls.Remove("__main_response");
 				__main_response=(new HTTP.WebResponse());
 				htControls.Add("__main_response",__main_response);
-				if (! CEnhancedObject.htShemotAzamim.Contains(__main_response)) {
-					CEnhancedObject.htShemotAzamim.Add(__main_response,(object) "__main_response");
+				if (! CEnhancedObject.htObjectNames.Contains(__main_response)) {
+					CEnhancedObject.htObjectNames.Add(__main_response,(object) "__main_response");
 				}
 				__main_response.Value = __main_request.GetResponse();
 				var__main_cityweather=__main_response.GetString();

@@ -115,14 +115,14 @@ htControls.Remove("__main_request");
 __main_request = new HTTP.WebRequest((("http://marsdata1.jpl.nasa.gov/DrC/index.cfm?action=answerquestion&getName=Alex&debug=No&question=") + (Uri.EscapeDataString(__main_txtquestion.Text))));
 htControls.Add("__main_request", __main_request);
 // Guarded the same way, since each new request object is registered once in the shared table.
-if (!CEnhancedObject.htShemotAzamim.Contains(__main_request)) {
-	CEnhancedObject.htShemotAzamim.Add(__main_request, "__main_request");
+if (!CEnhancedObject.htObjectNames.Contains(__main_request)) {
+	CEnhancedObject.htObjectNames.Add(__main_request, "__main_request");
 }
 htControls.Remove("__main_response");
 __main_response = new HTTP.WebResponse();
 htControls.Add("__main_response", __main_response);
-if (!CEnhancedObject.htShemotAzamim.Contains(__main_response)) {
-	CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
+if (!CEnhancedObject.htObjectNames.Contains(__main_response)) {
+	CEnhancedObject.htObjectNames.Add(__main_response, "__main_response");
 }
 __main_response.Value = __main_request.GetResponse();
 temp = __main_response.GetString();

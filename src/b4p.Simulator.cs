@@ -196,16 +196,16 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 		htControls.Remove("__main_response");
 		__main_response = new HTTP.WebResponse();
 		htControls.Add("__main_response", __main_response);
-		if(!CEnhancedObject.htShemotAzamim.Contains(__main_response))
+		if(!CEnhancedObject.htObjectNames.Contains(__main_response))
 			{
-			CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
+			CEnhancedObject.htObjectNames.Add(__main_response, "__main_response");
 			};
 		htControls.Remove("__main_request");
 		__main_request = new HTTP.WebRequest(var__main_u);
 		htControls.Add("__main_request", __main_request);
-		if(!CEnhancedObject.htShemotAzamim.Contains(__main_request))
+		if(!CEnhancedObject.htObjectNames.Contains(__main_request))
 			{
-			CEnhancedObject.htShemotAzamim.Add(__main_request, "__main_request");
+			CEnhancedObject.htObjectNames.Add(__main_request, "__main_request");
 			};
 		// The timeout is in milliseconds, so 240000 allows four minutes for the download.
 		__main_request.TimeOut = 240000;
@@ -213,9 +213,9 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 		htControls.Remove("__main_reader");
 		__main_reader = new BinaryFile.BinaryFile(__main_response.GetStream(),true);
 		htControls.Add("__main_reader", __main_reader);
-		if(!CEnhancedObject.htShemotAzamim.Contains(__main_reader))
+		if(!CEnhancedObject.htObjectNames.Contains(__main_reader))
 			{
-			CEnhancedObject.htShemotAzamim.Add(__main_reader, "__main_reader");
+			CEnhancedObject.htObjectNames.Add(__main_reader, "__main_reader");
 			};
 		errIndex = 2;
 		// Create empties an older file, so none of its bytes stay after the new data.
@@ -223,9 +223,9 @@ private String __main_getsimimage(String var__main_u, String var__main_f)
 		htControls.Remove("__main_writer");
 		__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"]),false);
 		htControls.Add("__main_writer", __main_writer);
-		if(!CEnhancedObject.htShemotAzamim.Contains(__main_writer))
+		if(!CEnhancedObject.htObjectNames.Contains(__main_writer))
 			{
-			CEnhancedObject.htShemotAzamim.Add(__main_writer, "__main_writer");
+			CEnhancedObject.htObjectNames.Add(__main_writer, "__main_writer");
 			};
 		var__main_buffer = new byte[4096];
 		// ReadBytes returns the number of bytes read, and the loop ends when that number reaches

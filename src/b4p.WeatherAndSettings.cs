@@ -65,16 +65,16 @@ namespace Telnorel
                 htControls.Remove("__main_request");
                 __main_request = new HTTP.WebRequest("http://www.msss.com/msss_images/latest_weather.html");
                 htControls.Add("__main_request", __main_request);
-                if (!CEnhancedObject.htShemotAzamim.Contains(__main_request))
+                if (!CEnhancedObject.htObjectNames.Contains(__main_request))
                 {
-                    CEnhancedObject.htShemotAzamim.Add(__main_request, "__main_request");
+                    CEnhancedObject.htObjectNames.Add(__main_request, "__main_request");
                 }
                 htControls.Remove("__main_response");
                 __main_response = new HTTP.WebResponse();
                 htControls.Add("__main_response", __main_response);
-                if (!CEnhancedObject.htShemotAzamim.Contains(__main_response))
+                if (!CEnhancedObject.htObjectNames.Contains(__main_response))
                 {
-                    CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
+                    CEnhancedObject.htObjectNames.Add(__main_response, "__main_response");
                 }
                 __main_response.Value = __main_request.GetResponse();
                 page = __main_response.GetString();

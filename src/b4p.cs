@@ -139,8 +139,8 @@ namespace Telnorel
 			// by ShowError.
 			quitFlag = true;
 			shownForm = null;
-			if (CEnhancedObject.htShemotAzamim != null)
-				CEnhancedObject.htShemotAzamim.Clear();
+			if (CEnhancedObject.htObjectNames != null)
+				CEnhancedObject.htObjectNames.Clear();
 			// Streams are closed before the controls are disposed, and the table is then emptied
 			// so that a second call finds nothing left to close.
 			foreach (DictionaryEntry entry in htStreams)
