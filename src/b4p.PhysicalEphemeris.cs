@@ -23,7 +23,7 @@ namespace Telnorel
 			string var__main_mmod = "";
 			string var__main_lp = "";
 			string var__main_physephem = "";
-			string var__main_pi = "";
+			string var__main_x = "";
 			string var__main_cLON = "";
 			string var__main_bp = "";
 			string var__main_n = "";
@@ -59,33 +59,33 @@ namespace Telnorel
 				var__main_mmod = __main_pai(((var__main_mmod == "" ? 0 : Double.Parse(var__main_mmod, cul)) / (var__main_rad == "" ? 0 : Double.Parse(var__main_rad, cul))).ToString(cul));
 				var__main_pra = __main_pai(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) / (var__main_rad == "" ? 0 : Double.Parse(var__main_rad, cul))).ToString(cul));
 				var__main_pdec = __main_pai(((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul)) / (var__main_rad == "" ? 0 : Double.Parse(var__main_rad, cul))).ToString(cul));
-				// The variables pi, n and e are reused scratch values. Each group of three lines
+				// The variables x, n and e are reused scratch values. Each group of three lines
 				// feeds the atnq or asin call right after it. Reordering these lines, or inserting
 				// a use between them, mixes up terms from different steps.
-				var__main_pi = (Math.Cos((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Sin(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_r == "" ? 0 : Double.Parse(var__main_r, cul))))).ToString(cul);
+				var__main_x = (Math.Cos((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Sin(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_r == "" ? 0 : Double.Parse(var__main_r, cul))))).ToString(cul);
 				var__main_n = (Math.Sin((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Cos((var__main_d == "" ? 0 : Double.Parse(var__main_d, cul))) - Math.Cos((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Sin((var__main_d == "" ? 0 : Double.Parse(var__main_d, cul))) * Math.Cos(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_r == "" ? 0 : Double.Parse(var__main_r, cul))))).ToString(cul);
 				var__main_e = (0 - Math.Sin((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Sin((var__main_d == "" ? 0 : Double.Parse(var__main_d, cul))) - Math.Cos((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Cos((var__main_d == "" ? 0 : Double.Parse(var__main_d, cul))) * Math.Cos(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_r == "" ? 0 : Double.Parse(var__main_r, cul))))).ToString(cul);
-				// var__main_rot has to be taken here, while pi and n still hold this first pair.
+				// var__main_rot has to be taken here, while x and n still hold this first pair.
 				// The next lines overwrite both.
-				var__main_rot = __main_atnq(var__main_pi, var__main_n);
+				var__main_rot = __main_atnq(var__main_x, var__main_n);
 				var__main_pde = Math.Asin((var__main_e == "" ? 0 : Double.Parse(var__main_e, cul))).ToString(cul);
-				var__main_pi = (0 - Math.Cos((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Sin((var__main_d == "" ? 0 : Double.Parse(var__main_d, cul))) + Math.Sin((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Cos((var__main_d == "" ? 0 : Double.Parse(var__main_d, cul))) * Math.Cos(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_r == "" ? 0 : Double.Parse(var__main_r, cul))))).ToString(cul);
+				var__main_x = (0 - Math.Cos((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Sin((var__main_d == "" ? 0 : Double.Parse(var__main_d, cul))) + Math.Sin((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Cos((var__main_d == "" ? 0 : Double.Parse(var__main_d, cul))) * Math.Cos(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_r == "" ? 0 : Double.Parse(var__main_r, cul))))).ToString(cul);
 				var__main_n = (Math.Cos((var__main_d == "" ? 0 : Double.Parse(var__main_d, cul))) * Math.Sin(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_r == "" ? 0 : Double.Parse(var__main_r, cul))))).ToString(cul);
-				var__main_cLON = __main_atnq(var__main_pi, var__main_n);
+				var__main_cLON = __main_atnq(var__main_x, var__main_n);
 				var__main_cm = __main_pai(((var__main_mmod == "" ? 0 : Double.Parse(var__main_mmod, cul)) - (var__main_cLON == "" ? 0 : Double.Parse(var__main_cLON, cul))).ToString(cul));
-				var__main_pi = (Math.Cos((var__main_b_p == "" ? 0 : Double.Parse(var__main_b_p, cul))) * Math.Cos((var__main_l_p == "" ? 0 : Double.Parse(var__main_l_p, cul)))).ToString(cul);
+				var__main_x = (Math.Cos((var__main_b_p == "" ? 0 : Double.Parse(var__main_b_p, cul))) * Math.Cos((var__main_l_p == "" ? 0 : Double.Parse(var__main_l_p, cul)))).ToString(cul);
 				var__main_n = (Math.Cos((var__main_b_p == "" ? 0 : Double.Parse(var__main_b_p, cul))) * Math.Sin((var__main_l_p == "" ? 0 : Double.Parse(var__main_l_p, cul))) * Math.Cos((var__main_ep == "" ? 0 : Double.Parse(var__main_ep, cul))) - Math.Sin((var__main_b_p == "" ? 0 : Double.Parse(var__main_b_p, cul))) * Math.Sin((var__main_ep == "" ? 0 : Double.Parse(var__main_ep, cul)))).ToString(cul);
 				var__main_e = (Math.Cos((var__main_b_p == "" ? 0 : Double.Parse(var__main_b_p, cul))) * Math.Sin((var__main_l_p == "" ? 0 : Double.Parse(var__main_l_p, cul))) * Math.Sin((var__main_ep == "" ? 0 : Double.Parse(var__main_ep, cul))) + Math.Sin((var__main_b_p == "" ? 0 : Double.Parse(var__main_b_p, cul))) * Math.Cos((var__main_ep == "" ? 0 : Double.Parse(var__main_ep, cul)))).ToString(cul);
-				// The arguments here are (n, pi), the reverse of the other __main_atnq calls. The
+				// The arguments here are (n, x), the reverse of the other __main_atnq calls. The
 				// order is deliberate for this step.
-				var__main_lp = __main_atnq(var__main_n, var__main_pi);
-				// If pi and n are both 0, the divisor is 0, and Math.Atan of ±infinity gives ±π/2
+				var__main_lp = __main_atnq(var__main_n, var__main_x);
+				// If x and n are both 0, the divisor is 0, and Math.Atan of ±infinity gives ±π/2
 				// instead of throwing.
-				var__main_bp = Math.Atan((var__main_e == "" ? 0 : Double.Parse(var__main_e, cul)) / Math.Sqrt((var__main_pi == "" ? 0 : Double.Parse(var__main_pi, cul)) * (var__main_pi == "" ? 0 : Double.Parse(var__main_pi, cul)) + (var__main_n == "" ? 0 : Double.Parse(var__main_n, cul)) * (var__main_n == "" ? 0 : Double.Parse(var__main_n, cul)))).ToString(cul);
-				var__main_pi = (0 - Math.Cos((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Sin((var__main_bp == "" ? 0 : Double.Parse(var__main_bp, cul))) + Math.Sin((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Cos((var__main_bp == "" ? 0 : Double.Parse(var__main_bp, cul))) * Math.Cos(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_lp == "" ? 0 : Double.Parse(var__main_lp, cul))))).ToString(cul);
+				var__main_bp = Math.Atan((var__main_e == "" ? 0 : Double.Parse(var__main_e, cul)) / Math.Sqrt((var__main_x == "" ? 0 : Double.Parse(var__main_x, cul)) * (var__main_x == "" ? 0 : Double.Parse(var__main_x, cul)) + (var__main_n == "" ? 0 : Double.Parse(var__main_n, cul)) * (var__main_n == "" ? 0 : Double.Parse(var__main_n, cul)))).ToString(cul);
+				var__main_x = (0 - Math.Cos((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Sin((var__main_bp == "" ? 0 : Double.Parse(var__main_bp, cul))) + Math.Sin((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Cos((var__main_bp == "" ? 0 : Double.Parse(var__main_bp, cul))) * Math.Cos(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_lp == "" ? 0 : Double.Parse(var__main_lp, cul))))).ToString(cul);
 				var__main_n = (Math.Cos((var__main_bp == "" ? 0 : Double.Parse(var__main_bp, cul))) * Math.Sin(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_lp == "" ? 0 : Double.Parse(var__main_lp, cul))))).ToString(cul);
 				var__main_e = (0 - Math.Sin((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Sin((var__main_bp == "" ? 0 : Double.Parse(var__main_bp, cul))) - Math.Cos((var__main_pdec == "" ? 0 : Double.Parse(var__main_pdec, cul))) * Math.Cos((var__main_bp == "" ? 0 : Double.Parse(var__main_bp, cul))) * Math.Cos(((var__main_pra == "" ? 0 : Double.Parse(var__main_pra, cul)) - (var__main_lp == "" ? 0 : Double.Parse(var__main_lp, cul))))).ToString(cul);
-				var__main_cLON = __main_atnq(var__main_pi, var__main_n);
+				var__main_cLON = __main_atnq(var__main_x, var__main_n);
 				// var__main_cLON was overwritten at the line above, so this uses the second
 				// longitude, not the one used for var__main_cm.
 				var__main_sll = __main_pai(((var__main_mmod == "" ? 0 : Double.Parse(var__main_mmod, cul)) - (var__main_cLON == "" ? 0 : Double.Parse(var__main_cLON, cul))).ToString(cul));
