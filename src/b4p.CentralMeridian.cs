@@ -242,7 +242,7 @@ namespace Telnorel
 			string a="";
 			try {
 				// This flips the visibility of the orbit label.
-				__main_laborbits.Visible = bool.Parse((!(__main_laborbits.Visible.ToString(Telnorel.b4p.cul).ToLower(Telnorel.b4p.cul).ToLower(Telnorel.b4p.cul) == "true")).ToString(Telnorel.b4p.cul).ToLower(Telnorel.b4p.cul).ToLower(Telnorel.b4p.cul));
+				__main_laborbits.Visible = !__main_laborbits.Visible;
 				a="";
 			} catch (Exception x) {
 				ShowError(x , "__main_mnumoonsdata_click");

@@ -260,8 +260,8 @@ namespace Telnorel
 			try
 			{
 				// Both timers are stopped on close so that their ticks stop firing.
-				__main_timerphoenix.Enabled = bool.Parse(System.String.Concat( false ).ToLower(cul));
-				__main_timerphxdata.Enabled = bool.Parse(System.String.Concat( false ).ToLower(cul));
+				__main_timerphoenix.Enabled = false;
+				__main_timerphxdata.Enabled = false;
 
 			}
 			catch (System.Exception __main_frmphoenix_close_error) {ShowError(__main_frmphoenix_close_error,"__main_frmphoenix_close");}
@@ -285,7 +285,7 @@ namespace Telnorel
 
 				    // The rotation image is hidden only when switching to Earth. Nothing in this
 				    // method shows it again when switching back.
-				    __main_imgrot.Visible = bool.Parse(System.String.Concat( false ).ToLower(cul));
+				    __main_imgrot.Visible = false;
 					__main_earthview();
 					__main_mnuearthview.Text = "Show Mars";
 				} else {
