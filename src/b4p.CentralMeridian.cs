@@ -11,7 +11,7 @@ namespace Telnorel
 	{
 		string __main_drawcentralmeridian()
 		{
-			string a=""; string b=""; string c=""; string d=""; string e=""; string g="" ;string m="";string n="";string o="";string p="";string q="";string r="" ;string s="";double t=0; double u=0; double v=0; double w=0; string y;
+			string a=""; string b=""; string c=""; string d=""; string e=""; string g="" ;string m="";string n="";string o="";string p="";string q="";string r="" ;string s="";double t=0; double u=0; double v=0; double w=0; string result;
 			try {
 				// Pixels per degree of longitude, because the map strip is 240*fg pixels wide for
 				// 360 degrees. With fg=1, m is about 0.667.
@@ -123,12 +123,12 @@ namespace Telnorel
 					p=Convert.ToString(w, Telnorel.b4p.cul);
 				}
 
-				y="";
-			} catch (Exception x) {
-				ShowError(x , "__main_drawcentralmeridian");
-				y="";
+				result="";
+			} catch (Exception ex) {
+				ShowError(ex , "__main_drawcentralmeridian");
+				result="";
 			}
-			return y;
+			return result;
 		}
 
 
@@ -144,8 +144,8 @@ namespace Telnorel
 				__main_timer1.Enabled = true;
 				__main_timer1_tick();
 				return "";
-			} catch (Exception a) {
-				ShowError(a , "__main_frmephem_close");
+			} catch (Exception ex) {
+				ShowError(ex , "__main_frmephem_close");
 				return "";
 			}
 		}
@@ -155,33 +155,33 @@ namespace Telnorel
 		/// </summary>
 		string __main_atnq(string var__main_x, string var__main_y)
 		{
-			string a=""; string c;
+			string angle=""; string result;
 			try {
 				// Division by a zero y does not throw for doubles. It yields an infinity or NaN,
 				// which Atan passes on.
-				a = Convert.ToString(System.Math.Atan((((var__main_x == "") ? 0D : Convert.ToDouble(var__main_x, Telnorel.b4p.cul)) / ((var__main_y == "") ? 0D : Convert.ToDouble(var__main_y, Telnorel.b4p.cul)))), Telnorel.b4p.cul);
+				angle = Convert.ToString(System.Math.Atan((((var__main_x == "") ? 0D : Convert.ToDouble(var__main_x, Telnorel.b4p.cul)) / ((var__main_y == "") ? 0D : Convert.ToDouble(var__main_y, Telnorel.b4p.cul)))), Telnorel.b4p.cul);
 				if (((var__main_y == "") ? 0D : Convert.ToDouble(var__main_y, Telnorel.b4p.cul)) < 0) {
-					a = Convert.ToString((((a == "") ? 0D : Convert.ToDouble(a, Telnorel.b4p.cul)) + ((var__main_pi == "") ? 0D : Convert.ToDouble(var__main_pi, Telnorel.b4p.cul))), Telnorel.b4p.cul);
+					angle = Convert.ToString((((angle == "") ? 0D : Convert.ToDouble(angle, Telnorel.b4p.cul)) + ((var__main_pi == "") ? 0D : Convert.ToDouble(var__main_pi, Telnorel.b4p.cul))), Telnorel.b4p.cul);
 				}
 				if (((var__main_y == "") ? 0D : Convert.ToDouble(var__main_y, Telnorel.b4p.cul)) > 0) {
 					if (((var__main_x == "") ? 0D : Convert.ToDouble(var__main_x, Telnorel.b4p.cul)) < 0) {
-						a = Convert.ToString((((a == "") ? 0D : Convert.ToDouble(a, Telnorel.b4p.cul)) + ((var__main_pi2 == "") ? 0D : Convert.ToDouble(var__main_pi2, Telnorel.b4p.cul))), Telnorel.b4p.cul);
+						angle = Convert.ToString((((angle == "") ? 0D : Convert.ToDouble(angle, Telnorel.b4p.cul)) + ((var__main_pi2 == "") ? 0D : Convert.ToDouble(var__main_pi2, Telnorel.b4p.cul))), Telnorel.b4p.cul);
 					}
 				}
-				c = a;
-			} catch (Exception b) {
-				ShowError(b , "__main_atnq");
-				c="";
+				result = angle;
+			} catch (Exception ex) {
+				ShowError(ex , "__main_atnq");
+				result="";
 			}
-			return c;
+			return result;
 		}
 		string __main_mnusimdone_click()
 		{
 			try {
 				__main_frmsim.close();
 				return "";
-			} catch (Exception a) {
-				ShowError(a , "__main_mnusimdone_click");
+			} catch (Exception ex) {
+				ShowError(ex , "__main_mnusimdone_click");
 				return "";
 			}
 		}
@@ -191,8 +191,8 @@ namespace Telnorel
 				__main_imgbuttmission.Text = "MER-A Mission Time";
 				__main_web1.Navigate("File://" + b4pdir + "\\plugin\\spirit.htm");
 				return "";
-			} catch (Exception a) {
-				ShowError(a , "__main_mnumissionspirit_click");
+			} catch (Exception ex) {
+				ShowError(ex , "__main_mnumissionspirit_click");
 				return "";
 			}
 		}
@@ -201,14 +201,14 @@ namespace Telnorel
 			try {
 				__main_txtanswer.Text = __main_helptext();
 				return "";
-			} catch (Exception a) {
-				ShowError(a , "__main_imganime_click");
+			} catch (Exception ex) {
+				ShowError(ex , "__main_imganime_click");
 				return "";
 			}
 		}
 		string __main_mnubacklight_click()
 		{
-			string a="";
+			string result="";
 			try {
 				// The flag is stored as the lowercase text "true" or "false". Any other stored
 				// text counts as false and flips to "true".
@@ -220,35 +220,35 @@ namespace Telnorel
 				}
 				// The menu check mark mirrors the stored flag after each toggle.
 				__main_mnubacklight.Checked = bool.Parse(var__main_backlight.ToLower(Telnorel.b4p.cul));
-				a="";
-			} catch (Exception x) {
-				ShowError(x , "__main_mnubacklight_click");
-				a="";
+				result="";
+			} catch (Exception ex) {
+				ShowError(ex , "__main_mnubacklight_click");
+				result="";
 			}
-			return a;
+			return result;
 		}
 		string __main_cmbquestion_selectionchanged(string var__main_index, string var__main_value)
 		{
 			try {
 				__main_txtquestion.Text = var__main_value;
 				return "";
-			} catch (Exception a) {
-				ShowError(a , "__main_cmbquestion_selectionchanged");
+			} catch (Exception ex) {
+				ShowError(ex , "__main_cmbquestion_selectionchanged");
 				return "";
 			}
 		}
 		string __main_mnumoonsdata_click()
 		{
-			string a="";
+			string result="";
 			try {
 				// This flips the visibility of the orbit label.
 				__main_laborbits.Visible = !__main_laborbits.Visible;
-				a="";
-			} catch (Exception x) {
-				ShowError(x , "__main_mnumoonsdata_click");
-				a="";
+				result="";
+			} catch (Exception ex) {
+				ShowError(ex , "__main_mnumoonsdata_click");
+				result="";
 			}
-			return a;
+			return result;
 		}
 		string __main_mnusettings_click()
 		{
@@ -258,8 +258,8 @@ namespace Telnorel
 				__main_buttrefresh_click();
 				__main_frmsettings.show();
 				return "";
-			} catch (Exception a) {
-				ShowError(a , "__main_mnusettings_click");
+			} catch (Exception ex) {
+				ShowError(ex , "__main_mnusettings_click");
 				return "";
 			}
 		}
@@ -271,14 +271,14 @@ namespace Telnorel
 				__main_txtfacts.Text = __main_getdeimosfacts();
 				__main_imgbuttfactshead.Text = "Deimos Facts";
 				return "";
-			} catch (Exception a) {
-				ShowError(a , "__main_imgfactsdeimos_click");
+			} catch (Exception ex) {
+				ShowError(ex , "__main_imgfactsdeimos_click");
 				return "";
 			}
 		}
 		string __main_computemarsseason()
 		{
-			string a=""; string b=""; string d;
+			string northernSeason=""; string southernSeason="";
 			try {
 				// All data is recomputed first, so that ls, xc and yc are current before drawing.
 				__main_computealldata();
@@ -290,17 +290,17 @@ namespace Telnorel
 				// Each 90 degrees of ls selects one row of the season table: column 0 for the
 				// northern label and column 1 for the southern. ls must lie in [0,360). A value of
 				// 360 would index row 4 and throw, which is reported by the catch below.
-				__main_imgbuttnh.Text = ((a = ((string[,])var__main_ss)[(int)System.Math.Floor((double)((((var__main_ls == "") ? 0D : Convert.ToDouble(var__main_ls, Telnorel.b4p.cul)) / 90))), 0]) == null)?"":a;
-				__main_imgbuttsh.Text = ((b = ((string[,])var__main_ss)[(int)System.Math.Floor((double)((((var__main_ls == "") ? 0D : Convert.ToDouble(var__main_ls, Telnorel.b4p.cul)) / 90))), 1]) == null)?"":b;
+				__main_imgbuttnh.Text = ((northernSeason = ((string[,])var__main_ss)[(int)System.Math.Floor((double)((((var__main_ls == "") ? 0D : Convert.ToDouble(var__main_ls, Telnorel.b4p.cul)) / 90))), 0]) == null)?"":northernSeason;
+				__main_imgbuttsh.Text = ((southernSeason = ((string[,])var__main_ss)[(int)System.Math.Floor((double)((((var__main_ls == "") ? 0D : Convert.ToDouble(var__main_ls, Telnorel.b4p.cul)) / 90))), 1]) == null)?"":southernSeason;
 				return "";
-			} catch (Exception c) {
-				ShowError(c , "__main_computemarsseason");
+			} catch (Exception ex) {
+				ShowError(ex , "__main_computemarsseason");
 				return "";
 			}
 		}
 		string __main_mnumarsearth_click()
 		{
-			string a="";
+			string result="";
 			try {
 				// The viewpoint flag is toggled the same way as the backlight flag, as lowercase
 				// text.
@@ -315,12 +315,12 @@ namespace Telnorel
 				}
 				// The chart is redrawn after the labels change, so the title and drawing agree.
 				__main_draweclipticchart();
-				a="";
-			} catch (Exception x) {
-				ShowError(x , "__main_mnumarsearth_click");
-				a="";
+				result="";
+			} catch (Exception ex) {
+				ShowError(ex , "__main_mnumarsearth_click");
+				result="";
 			}
-			return a;
+			return result;
 		}
 	}
 }
