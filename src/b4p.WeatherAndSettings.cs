@@ -153,80 +153,80 @@ namespace Telnorel
 
         private string __main_kepler_orbit_mars(string var__main_sat)
         {
-            string a;
-            string b;
-            string c;
-            string d;
-            string e;
-            string g;
-            string m;
-            string n;
-            string o;
-            string p;
-            bool test;
-            string test_value;
+            string eccentricAnomaly;
+            string previousAnomaly;
+            string axis;
+            string change;
+            string periapsis;
+            string meanMotion;
+            string eccentricity;
+            string node;
+            string trueAnomaly;
+            string meanAnomaly;
+            bool matched;
+            string satellite;
             try
             {
-                a = "";
-                b = "";
-                c = "";
-                d = "";
-                e = "";
-                g = "";
-                m = "";
-                n = "";
-                o = "";
-                p = "";
-                test = false;
-                test_value = var__main_sat;
+                eccentricAnomaly = "";
+                previousAnomaly = "";
+                axis = "";
+                change = "";
+                periapsis = "";
+                meanMotion = "";
+                eccentricity = "";
+                node = "";
+                trueAnomaly = "";
+                meanAnomaly = "";
+                matched = false;
+                satellite = var__main_sat;
                 while (true)
                 {
-                    if (test_value == "1")
+                    if (satellite == "1")
                     {
-                        n = System.Convert.ToString((150.247) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        e = System.Convert.ToString((164.931) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        g = System.Convert.ToString((1128.8444155) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        p = System.Convert.ToString((92.474) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        c = var__main_p_d;
-                        m = "0.0151";
-                        test = true;
+                        node = System.Convert.ToString((150.247) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        periapsis = System.Convert.ToString((164.931) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        meanMotion = System.Convert.ToString((1128.8444155) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        meanAnomaly = System.Convert.ToString((92.474) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        axis = var__main_p_d;
+                        eccentricity = "0.0151";
+                        matched = true;
                     }
-                    else if (test_value == "2")
+                    else if (satellite == "2")
                     {
-                        n = System.Convert.ToString((290.496) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        e = System.Convert.ToString((339.6) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        g = System.Convert.ToString((285.1618919) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        p = System.Convert.ToString((296.23) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
-                        c = var__main_d_d;
-                        m = "0.0002";
-                        test = true;
+                        node = System.Convert.ToString((290.496) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        periapsis = System.Convert.ToString((339.6) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        meanMotion = System.Convert.ToString((285.1618919) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        meanAnomaly = System.Convert.ToString((296.23) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)), cul);
+                        axis = var__main_d_d;
+                        eccentricity = "0.0002";
+                        matched = true;
                     }
-                    if (test || test_value != "")
+                    if (matched || satellite != "")
                     {
                         break;
                     }
-                    test_value = "0";
+                    satellite = "0";
                 }
                 if (var__main_owlt.ToLower(cul) == "true")
                 {
-                    p = __main_pai(System.Convert.ToString(((p == "" ? 0d : double.Parse(p, cul)) + (((g == "" ? 0d : double.Parse(g, cul)) * ((var__main_jd == "" ? 0d : double.Parse(var__main_jd, cul)) - (2433282.5)))) - ((0.005775518) * (var__main_re == "" ? 0d : double.Parse(var__main_re, cul)))), cul));
+                    meanAnomaly = __main_pai(System.Convert.ToString(((meanAnomaly == "" ? 0d : double.Parse(meanAnomaly, cul)) + (((meanMotion == "" ? 0d : double.Parse(meanMotion, cul)) * ((var__main_jd == "" ? 0d : double.Parse(var__main_jd, cul)) - (2433282.5)))) - ((0.005775518) * (var__main_re == "" ? 0d : double.Parse(var__main_re, cul)))), cul));
                 }
                 else
                 {
-                    p = __main_pai(System.Convert.ToString((p == "" ? 0d : double.Parse(p, cul)) + ((g == "" ? 0d : double.Parse(g, cul)) * ((var__main_jd == "" ? 0d : double.Parse(var__main_jd, cul)) - (2433282.5))), cul));
+                    meanAnomaly = __main_pai(System.Convert.ToString((meanAnomaly == "" ? 0d : double.Parse(meanAnomaly, cul)) + ((meanMotion == "" ? 0d : double.Parse(meanMotion, cul)) * ((var__main_jd == "" ? 0d : double.Parse(var__main_jd, cul)) - (2433282.5))), cul));
                 }
-                b = p;
+                previousAnomaly = meanAnomaly;
                 do
                 {
-                    a = System.Convert.ToString(((b == "" ? 0d : double.Parse(b, cul)) - ((((b == "" ? 0d : double.Parse(b, cul)) - ((m == "" ? 0d : double.Parse(m, cul)) * System.Math.Sin(b == "" ? 0d : double.Parse(b, cul)))) - (p == "" ? 0d : double.Parse(p, cul))) / (1 - ((m == "" ? 0d : double.Parse(m, cul)) * System.Math.Cos(b == "" ? 0d : double.Parse(b, cul)))))), cul);
-                    d = System.Convert.ToString(System.Math.Abs((a == "" ? 0d : double.Parse(a, cul)) - (b == "" ? 0d : double.Parse(b, cul))), cul);
-                    b = a;
+                    eccentricAnomaly = System.Convert.ToString(((previousAnomaly == "" ? 0d : double.Parse(previousAnomaly, cul)) - ((((previousAnomaly == "" ? 0d : double.Parse(previousAnomaly, cul)) - ((eccentricity == "" ? 0d : double.Parse(eccentricity, cul)) * System.Math.Sin(previousAnomaly == "" ? 0d : double.Parse(previousAnomaly, cul)))) - (meanAnomaly == "" ? 0d : double.Parse(meanAnomaly, cul))) / (1 - ((eccentricity == "" ? 0d : double.Parse(eccentricity, cul)) * System.Math.Cos(previousAnomaly == "" ? 0d : double.Parse(previousAnomaly, cul)))))), cul);
+                    change = System.Convert.ToString(System.Math.Abs((eccentricAnomaly == "" ? 0d : double.Parse(eccentricAnomaly, cul)) - (previousAnomaly == "" ? 0d : double.Parse(previousAnomaly, cul))), cul);
+                    previousAnomaly = eccentricAnomaly;
                 }
-                while (!((d == "" ? 0d : double.Parse(d, cul)) < 0.000001));
-                a = System.Convert.ToString((a == "" ? 0d : double.Parse(a, cul)) - (System.Math.Floor((a == "" ? 0d : double.Parse(a, cul)) / (2 * (var__main_pi == "" ? 0d : double.Parse(var__main_pi, cul)))) * (2 * (var__main_pi == "" ? 0d : double.Parse(var__main_pi, cul)))), cul);
-                var__main_rv = System.Convert.ToString((c == "" ? 0d : double.Parse(c, cul)) * (1 - ((m == "" ? 0d : double.Parse(m, cul)) * System.Math.Cos(a == "" ? 0d : double.Parse(a, cul)))), cul);
-                o = System.Convert.ToString((2 * System.Math.Atan((System.Math.Tan((0.5) * System.Math.Acos(0 - (m == "" ? 0d : double.Parse(m, cul)))) * System.Math.Tan((a == "" ? 0d : double.Parse(a, cul)) / 2)))), cul);
-                var__main_vbx = __main_pai(System.Convert.ToString(((n == "" ? 0d : double.Parse(n, cul)) + (e == "" ? 0d : double.Parse(e, cul)) + (o == "" ? 0d : double.Parse(o, cul))), cul));
+                while (!((change == "" ? 0d : double.Parse(change, cul)) < 0.000001));
+                eccentricAnomaly = System.Convert.ToString((eccentricAnomaly == "" ? 0d : double.Parse(eccentricAnomaly, cul)) - (System.Math.Floor((eccentricAnomaly == "" ? 0d : double.Parse(eccentricAnomaly, cul)) / (2 * (var__main_pi == "" ? 0d : double.Parse(var__main_pi, cul)))) * (2 * (var__main_pi == "" ? 0d : double.Parse(var__main_pi, cul)))), cul);
+                var__main_rv = System.Convert.ToString((axis == "" ? 0d : double.Parse(axis, cul)) * (1 - ((eccentricity == "" ? 0d : double.Parse(eccentricity, cul)) * System.Math.Cos(eccentricAnomaly == "" ? 0d : double.Parse(eccentricAnomaly, cul)))), cul);
+                trueAnomaly = System.Convert.ToString((2 * System.Math.Atan((System.Math.Tan((0.5) * System.Math.Acos(0 - (eccentricity == "" ? 0d : double.Parse(eccentricity, cul)))) * System.Math.Tan((eccentricAnomaly == "" ? 0d : double.Parse(eccentricAnomaly, cul)) / 2)))), cul);
+                var__main_vbx = __main_pai(System.Convert.ToString(((node == "" ? 0d : double.Parse(node, cul)) + (periapsis == "" ? 0d : double.Parse(periapsis, cul)) + (trueAnomaly == "" ? 0d : double.Parse(trueAnomaly, cul))), cul));
                 return "";
             }
             catch (global::System.Exception ex)
