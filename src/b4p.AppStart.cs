@@ -93,7 +93,7 @@ namespace Telnorel {
 				System.Windows.Forms.Cursor.Current=System.Windows.Forms.Cursors.Default;
 				// The Phoenix form is opened only after the main form is shown and the cursor is
 				// reset.
-				if ((__main_chkmission.Checked.ToString(cul).ToLower(cul)).ToLower(cul) == "true") {
+				if (__main_chkmission.Checked) {
 					__main_mnuphoenix_click();
 				}
 				htControls.Remove("__main_lv1");

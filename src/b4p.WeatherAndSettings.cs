@@ -423,7 +423,7 @@ namespace Telnorel
             try
             {
                 __main_timertoday.Enabled = __main_chkoff.Checked;
-                if (((__main_timertoday.Enabled.ToString(cul)).ToLower(cul)).ToLower(cul) == "true")
+                if (__main_timertoday.Enabled)
                 {
                     __main_timertoday_tick();
                 }
@@ -447,7 +447,7 @@ namespace Telnorel
             try
             {
                 a = "";
-                if ((var__main_back_on = System.Convert.ToString(__main_chkbkg.Checked, cul).ToLower(cul)).ToLower(cul) == "true")
+                if ((var__main_back_on = System.Convert.ToString(__main_chkbkg.Checked, cul).ToLower(cul)) == "true")
                 {
                     a = System.Convert.ToString(global::System.Drawing.Color.FromArgb(230, 230, 230).ToArgb(), cul);
                     __main_frmmain.drawImage(__main_frmmain.graphics, this.Other.GetBitmapFromString("bkg.jpg"), 0, 0, (int)(240 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))), (int)(320 * (var__main_fg == "" ? 0d : double.Parse(var__main_fg, cul))));
